@@ -27,7 +27,7 @@ namespace Evrinia.K12VC.Model
             // All four view configs are built from the solution's stored config items, read once
             // through this reader.
             ISolutionCfgRW cfg = new SolutionCfgReader(reader);
-            SolutionCfgMngImpl mng = new SolutionCfgMngImpl(cfg);
+            SolutionViewCfgMng mng = new SolutionViewCfgMng(cfg);
             UICfg = mng.UICfg;
             PrintCfg = mng.PrintCfg;
             ExportCfg = mng.ExportCfg;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using TorsaRen.Extend;
 
 namespace Evrinia.K12VC.Model

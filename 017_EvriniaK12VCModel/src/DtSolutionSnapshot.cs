@@ -1,4 +1,3 @@
-using TorsaRen.Framework.AppManage;
 using System;
 using TorsaRen.Framework.GridBind;
 

@@ -1,6 +1,5 @@
 using TorsaRen.Extend;
 using TorsaRen.Framework.ORM;
-using TorsaRen.Framework.WCFTest;
 using System;
 
 namespace Evrinia.K12VC.Model

@@ -2,8 +2,6 @@ using System;
 using System.Xml.Serialization;
 
 using TorsaRen.Framework;
-using TorsaRen.Framework.Xml;
-using TorsaRen.Framework.XmlSerialize.SearchCriteria;
 
 using TorsaRen.Framework.ORM;
 

@@ -42,7 +42,11 @@ namespace Evrinia.K12VC.Model
                 return en == null ? null : en.Clone();
             }
             set
-            { }
+            {
+                // 写入缓冲，键名写进配置项
+                value.Key = key;
+                this.CfgBuf[key] = value;
+            }
         }
         #endregion
     }

@@ -37,8 +37,8 @@ namespace Evrinia.K12VC.Model
         {
             CfgBuf = rw;
             // A missing key reads as false, and so do both flags in a new store.
-            _IsShowActDebugInfo = CfgBuf["IsShowActDebugInfo"] != null && CfgBuf["IsShowActDebugInfo"].ValueBoolean;
-            _AllLikeUICfg = CfgBuf["AllLikeUICfg"] != null && CfgBuf["AllLikeUICfg"].ValueBoolean;
+            _IsShowActDebugInfo = CfgBuf["IsShowActDebugInfo"] != null && CfgBuf["IsShowActDebugInfo"].BooleanValue;
+            _AllLikeUICfg = CfgBuf["AllLikeUICfg"] != null && CfgBuf["AllLikeUICfg"].BooleanValue;
 
             // All four configs are built up front, so a store that holds no keys still gives every
             // output its defaults.
@@ -65,7 +65,7 @@ namespace Evrinia.K12VC.Model
             set
             {
                 _IsShowActDebugInfo = value;
-                CfgBuf["IsShowActDebugInfo"] = new EnVCSolutionCfg { ValueBoolean = value };
+                CfgBuf["IsShowActDebugInfo"] = new EnVCSolutionCfg { BooleanValue = value };
             }
         }
 
@@ -82,7 +82,7 @@ namespace Evrinia.K12VC.Model
                     return;
 
                 _AllLikeUICfg = value;
-                CfgBuf["AllLikeUICfg"] = new EnVCSolutionCfg { ValueBoolean = value };
+                CfgBuf["AllLikeUICfg"] = new EnVCSolutionCfg { BooleanValue = value };
             }
         }
 
@@ -196,37 +196,37 @@ namespace Evrinia.K12VC.Model
             String k;
 
             k = keyPrefix + "IsColumnAtSectionsOrder";
-            CfgBuf[k] = new EnVCSolutionCfg { ValueBoolean = value.IsColumnAtSectionsOrder };
+            CfgBuf[k] = new EnVCSolutionCfg { BooleanValue = value.IsColumnAtSectionsOrder };
 
             k = keyPrefix + "IsSundayToEnd";
-            CfgBuf[k] = new EnVCSolutionCfg { ValueBoolean = value.IsSundayToEnd };
+            CfgBuf[k] = new EnVCSolutionCfg { BooleanValue = value.IsSundayToEnd };
 
             k = keyPrefix + "IsColumnAtProperty";
-            CfgBuf[k] = new EnVCSolutionCfg { ValueBoolean = value.IsColumnAtProperty };
+            CfgBuf[k] = new EnVCSolutionCfg { BooleanValue = value.IsColumnAtProperty };
 
             k = keyPrefix + "SplitOfProperty";
             // The enum is stored as its integer value, and BuilViewConfig casts it back.
-            CfgBuf[k] = new EnVCSolutionCfg { ValueInt32 = (int)value.SplitOfProperty };
+            CfgBuf[k] = new EnVCSolutionCfg { Int32Value = (int)value.SplitOfProperty };
 
             k = keyPrefix + "FontSizeCfg";
-            CfgBuf[k] = new EnVCSolutionCfg { ValueInt32 = value.FontSizeCfg };
+            CfgBuf[k] = new EnVCSolutionCfg { Int32Value = value.FontSizeCfg };
 
             k = keyPrefix + "Squad";
             // For each data kind only ValuesStr is stored; ConfigTo is set again from the kind
             // when the config is read back.
-            CfgBuf[k] = new EnVCSolutionCfg { ValueString = value[ViewDataKind.Squad].ValuesStr };
+            CfgBuf[k] = new EnVCSolutionCfg { StringValue = value[ViewDataKind.Squad].ValuesStr };
 
             k = keyPrefix + "Subject";
-            CfgBuf[k] = new EnVCSolutionCfg { ValueString = value[ViewDataKind.Subject].ValuesStr };
+            CfgBuf[k] = new EnVCSolutionCfg { StringValue = value[ViewDataKind.Subject].ValuesStr };
 
             k = keyPrefix + "Teacher";
-            CfgBuf[k] = new EnVCSolutionCfg { ValueString = value[ViewDataKind.Teacher].ValuesStr };
+            CfgBuf[k] = new EnVCSolutionCfg { StringValue = value[ViewDataKind.Teacher].ValuesStr };
 
             k = keyPrefix + "Classroom";
-            CfgBuf[k] = new EnVCSolutionCfg { ValueString = value[ViewDataKind.Classroom].ValuesStr };
+            CfgBuf[k] = new EnVCSolutionCfg { StringValue = value[ViewDataKind.Classroom].ValuesStr };
 
             k = keyPrefix + "Resource";
-            CfgBuf[k] = new EnVCSolutionCfg { ValueString = value[ViewDataKind.Resource].ValuesStr };
+            CfgBuf[k] = new EnVCSolutionCfg { StringValue = value[ViewDataKind.Resource].ValuesStr };
         }
 
         /// <summary>
@@ -240,21 +240,21 @@ namespace Evrinia.K12VC.Model
             string k;
             
             k = keyPrefix + "IsColumnAtSectionsOrder";
-            cfg.IsColumnAtSectionsOrder = CfgBuf[k] != null && CfgBuf[k].ValueBoolean;
+            cfg.IsColumnAtSectionsOrder = CfgBuf[k] != null && CfgBuf[k].BooleanValue;
 
             k = keyPrefix + "IsSundayToEnd";
-            cfg.IsSundayToEnd = CfgBuf[k] != null && CfgBuf[k].ValueBoolean;
+            cfg.IsSundayToEnd = CfgBuf[k] != null && CfgBuf[k].BooleanValue;
 
             k = keyPrefix + "IsColumnAtProperty";
-            cfg.IsColumnAtProperty =  CfgBuf[k] != null && CfgBuf[k].ValueBoolean;
+            cfg.IsColumnAtProperty =  CfgBuf[k] != null && CfgBuf[k].BooleanValue;
 
             k = keyPrefix + "SplitOfProperty";
             // A missing key gives split value 2; a stored value is cast to ViewTextSplit as it is,
             // with no range check.
-            cfg.SplitOfProperty = (ViewTextSplit)(CfgBuf[k] == null ? 2 : CfgBuf[k].ValueInt32);
+            cfg.SplitOfProperty = (ViewTextSplit)(CfgBuf[k] == null ? 2 : CfgBuf[k].Int32Value);
 
             k = keyPrefix + "FontSizeCfg";
-            cfg.FontSizeCfg = CfgBuf[k] == null ? 0 : CfgBuf[k].ValueInt32;
+            cfg.FontSizeCfg = CfgBuf[k] == null ? 0 : CfgBuf[k].Int32Value;
             // Any stored size outside 1..100, and a missing key (read as 0), falls back to 75, so
             // the result is always within 1..100.
             if (cfg.FontSizeCfg <= 0 || cfg.FontSizeCfg > 100)
@@ -263,19 +263,19 @@ namespace Evrinia.K12VC.Model
             k = keyPrefix + "Squad";
             // A stored string, even an empty one, replaces the default; only a missing key uses
             // GetDefaultViewConfigItem.
-            cfg[ViewDataKind.Squad] =  CfgBuf[k] == null ? GetDefaultViewConfigItem(ViewDataKind.Squad) : new VcViewConfigItem(CfgBuf[k].ValueString) { ConfigTo = ViewDataKind.Squad };
+            cfg[ViewDataKind.Squad] =  CfgBuf[k] == null ? GetDefaultViewConfigItem(ViewDataKind.Squad) : new VcViewConfigItem(CfgBuf[k].StringValue) { ConfigTo = ViewDataKind.Squad };
 
             k = keyPrefix + "Subject";
-            cfg[ViewDataKind.Subject] = CfgBuf[k] == null ? GetDefaultViewConfigItem(ViewDataKind.Subject) : new VcViewConfigItem(CfgBuf[k].ValueString) { ConfigTo = ViewDataKind.Subject };
+            cfg[ViewDataKind.Subject] = CfgBuf[k] == null ? GetDefaultViewConfigItem(ViewDataKind.Subject) : new VcViewConfigItem(CfgBuf[k].StringValue) { ConfigTo = ViewDataKind.Subject };
 
             k = keyPrefix + "Teacher";
-            cfg[ViewDataKind.Teacher] = CfgBuf[k] == null ? GetDefaultViewConfigItem(ViewDataKind.Teacher) : new VcViewConfigItem(CfgBuf[k].ValueString) { ConfigTo = ViewDataKind.Teacher };
+            cfg[ViewDataKind.Teacher] = CfgBuf[k] == null ? GetDefaultViewConfigItem(ViewDataKind.Teacher) : new VcViewConfigItem(CfgBuf[k].StringValue) { ConfigTo = ViewDataKind.Teacher };
 
             k = keyPrefix + "Classroom";
-            cfg[ViewDataKind.Classroom] = CfgBuf[k] == null ? GetDefaultViewConfigItem(ViewDataKind.Classroom) : new VcViewConfigItem(CfgBuf[k].ValueString) { ConfigTo = ViewDataKind.Classroom };
+            cfg[ViewDataKind.Classroom] = CfgBuf[k] == null ? GetDefaultViewConfigItem(ViewDataKind.Classroom) : new VcViewConfigItem(CfgBuf[k].StringValue) { ConfigTo = ViewDataKind.Classroom };
 
             k = keyPrefix + "Resource";
-            cfg[ViewDataKind.Resource] = CfgBuf[k] == null ? GetDefaultViewConfigItem(ViewDataKind.Resource) : new VcViewConfigItem(CfgBuf[k].ValueString) { ConfigTo = ViewDataKind.Resource };
+            cfg[ViewDataKind.Resource] = CfgBuf[k] == null ? GetDefaultViewConfigItem(ViewDataKind.Resource) : new VcViewConfigItem(CfgBuf[k].StringValue) { ConfigTo = ViewDataKind.Resource };
 
             return cfg;
         }

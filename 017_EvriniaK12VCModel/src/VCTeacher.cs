@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using TorsaRen.Extend;
 using TorsaRen.Framework;
 using TorsaRen.Framework.ORM;
+using TorsaRen.Framework.GridBind;
 
 namespace Evrinia.K12VC.Model
 {
@@ -177,7 +178,7 @@ namespace Evrinia.K12VC.Model
         /// <summary>
         /// 会议类型文本(固定)
         /// </summary>
-        [GridBind.GridBindColumn(Title = "类型")]
+        [GridBindColumn(Title = "类型")]
         public string TheTypeText
         {
             // Constant text with no backing field and no Orm attribute. It is shown in grids but

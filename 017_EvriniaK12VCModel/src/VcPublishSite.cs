@@ -61,9 +61,9 @@ namespace Evrinia.K12VC.Model
             set { m_isDepositTS = value; }
         }
 
-        public VcSolutionSummary Clone()
+        public VcPublishSite Clone()
         {
-            return this.MemberwiseClone() as VcSolutionSummary;
+            return this.MemberwiseClone() as VcPublishSite;
         }
     }
 }

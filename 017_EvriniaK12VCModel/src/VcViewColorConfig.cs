@@ -1,5 +1,4 @@
 using System.Drawing;
-using TorsaRen.Framework.PlugMgr;
 using TorsaRen.Framework.Config;
 using TorsaRen.Extend;
 

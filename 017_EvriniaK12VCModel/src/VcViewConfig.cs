@@ -1,5 +1,4 @@
 using System;
-using TorsaRen.Framework.PlugMgr;
 using TorsaRen.Framework.Config;
 using TorsaRen.Extend;
 using System.Xml.Serialization;

@@ -96,13 +96,13 @@ namespace Evrinia.K12VC.Model
             // the classes they manage. Classroom timetables get nothing.
             if (typeof(T) == typeof(EnVCSquad))
             {
-                var tchId = Lesson.TryGetManagerByEntity(new EntityIdf((ISlnEntity)entitySchedule.Entity));
+                var tchId = Lesson.TryGetManagerByEntity(new EntityIdf((ISlnEntity)entitySchedule.Entity), null);
                 if (tchId != null)
                     entitySchedule.ManageInfoList.Add(BaseData.GetEntity(tchId));
             }
             else if (typeof(T) == typeof(EnVCTeacher))
             {
-                var entityIdfList = Lesson.TryGetManagerOfList(new EntityIdf((ISlnEntity)entitySchedule.Entity));
+                var entityIdfList = Lesson.TryGetManagerOfList(new EntityIdf((ISlnEntity)entitySchedule.Entity), null);
                 if (entityIdfList != null && entityIdfList.Count > 0)
                 {
                     IRootEntity entity;

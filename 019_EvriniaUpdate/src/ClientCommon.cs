@@ -33,7 +33,7 @@ namespace Evrinia.Update
         {
             // More than two arguments is reported to the user and treated as no configuration; the
             // expected form is main program name followed by server address.
-            if (Program.Args.Length > 2)
+            if (Program.Args != null && Program.Args.Length > 2)
             {
                 MessageBox.Show("运行自动更新传递的参数错误：主程序名 服务器地址", "错误信息", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
@@ -78,12 +78,11 @@ namespace Evrinia.Update
         public static EnClientCfg LoadClientCfgFile()
         {
             // Any read or parse failure returns null, so a missing file and a malformed one look
-            // the same to the caller. ClientCfg is a relative path, resolved against the working
-            // directory.
+            // the same to the caller. ClientCfg is read from the exe's folder.
             string xml;
             try
             {
-                using (StreamReader sr = new StreamReader(CommDefine.ClientCfg, Encoding.UTF8))
+                using (StreamReader sr = new StreamReader(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, CommDefine.ClientCfg), Encoding.UTF8))
                 {
                     xml = sr.ReadToEnd();
                 }
@@ -149,11 +148,10 @@ namespace Evrinia.Update
                 values2.Add(item.ToString());
 
             //目录
-            FileInfo fileInfo = new FileInfo(Application.ExecutablePath);
-            string folder = fileInfo.DirectoryName;
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
 
             //文件
-            string fileName = folder + "\\UpdateClient.log";
+            string fileName = Path.Combine(folder, CommDefine.ClientLog);
 
             // An I/O failure returns false instead of throwing to the caller.
             try

@@ -200,6 +200,9 @@ namespace Evrinia.Update
                 return null;
             }
 
+            if (result.Items == null)
+                result.Items = new EnFileDepict[0];
+
             // Extension is not stored in the XML, so it is rebuilt from FullName after loading.
             foreach (EnFileDepict fileDepict in result.Items)
             {

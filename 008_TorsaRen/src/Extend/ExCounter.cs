@@ -106,7 +106,7 @@ namespace TorsaRen.Extend
         }
         public int this[TKey key]
         {
-            get { return ExIDictionary.TryGetValue(this.Values, key); }
+            get { return ExDict.TryGetValue(this.Values, key); }
         }
         #endregion
     }

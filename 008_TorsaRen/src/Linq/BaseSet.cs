@@ -2,9 +2,25 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 
-namespace TorsaRen.Linq
+namespace TorsaRen.Extend
 {
-    public class BaseSet<T> : ISet<T>
+    /// <summary>
+    /// .NET 2.0 式集合接口（不与 BCL 的 ISet&lt;T&gt; 同名）
+    /// </summary>
+    public interface ISet20<T> : IEnumerable<T>
+    {
+        int Count { get; }
+        void Add(T t);
+        bool Remove(T t);
+        bool Contains(T t);
+        void Clear();
+        bool ElementEquals(IEnumerable<T> other);
+        bool Overlaps(IEnumerable<T> other);
+        void IntersectWith(IEnumerable<T> other);
+        void UnionWith(IEnumerable<T> other);
+    }
+
+    public class BaseSet<T> : ISet20<T>
     {
         /// <summary>
         /// The dictionary chosen by a subclass decides enumeration order. The bool values carry no
@@ -88,11 +104,11 @@ namespace TorsaRen.Linq
     /// Hashset,无序
     /// </summary>
     /// <typeparam name="T"></typeparam>
-    public class HashSet<T> : BaseSet<T>
+    public class HashSet20<T> : BaseSet<T>
     {
-        public HashSet() { this.Values = new Dictionary<T, bool>(); }
+        public HashSet20() { this.Values = new Dictionary<T, bool>(); }
 
-        public HashSet(IEnumerable<T> values)
+        public HashSet20(IEnumerable<T> values)
             : this()
         {
             // A null source yields an empty set instead of throwing.
@@ -107,14 +123,14 @@ namespace TorsaRen.Linq
     /// SortedDictionary，以红黑树实现的树状集合
     /// </summary>
     /// <typeparam name="T"></typeparam>
-    public class RBTreeSet<T> : BaseSet<T>
+    public class RBTreeSet20<T> : BaseSet<T>
     {
         /// <summary>
         /// Keys are ordered by the default comparer of T, so T must be comparable.
         /// </summary>
-        public RBTreeSet() { this.Values = new SortedDictionary<T, bool>(); }
+        public RBTreeSet20() { this.Values = new SortedDictionary<T, bool>(); }
 
-        public RBTreeSet(IEnumerable<T> values)
+        public RBTreeSet20(IEnumerable<T> values)
             : this()
         {
             if (values != null)
@@ -128,14 +144,14 @@ namespace TorsaRen.Linq
     /// 使用SortedList实现的有序集合
     /// </summary>
     /// <typeparam name="T"></typeparam>
-    public class SortedSet<T> : BaseSet<T>
+    public class SortedSet20<T> : BaseSet<T>
     {
         /// <summary>
         /// Keys are ordered by the default comparer of T, so T must be comparable.
         /// </summary>
-        public SortedSet() { this.Values = new SortedList<T, bool>(); }
+        public SortedSet20() { this.Values = new SortedList<T, bool>(); }
 
-        public SortedSet(IEnumerable<T> values)
+        public SortedSet20(IEnumerable<T> values)
             : this()
         {
             if (values != null)

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TorsaRen.Extend;
+using ExDict = TorsaRen.Extend.ExDict;
 using Evrinia.K12JW.Model;
 
 namespace Evrinia.K12JW.Model
@@ -60,15 +60,15 @@ namespace Evrinia.K12JW.Model
 
             // Lookups are keyed by ID so each value can be ordered by its owning student and
             // schema rather than by its own fields.
-            var studentDict = StudentList.TryToDictionary(x => x.ID);
-            var schemaDict = SchemaList.TryToDictionary(x => x.ID);
+            var studentDict = StudentList.ToDictionary(x => x.ID);
+            var schemaDict = SchemaList.ToDictionary(x => x.ID);
 
             // A value whose student or schema is not in the lookup gets a null key at that level
             // and still stays in the list.
-            ValueList = ValueList.OrderBy(x => studentDict.TryGetValue(x.StudentId)?.RegisterId)
-                .ThenBy(x=> studentDict.TryGetValue(x.StudentId)?.StudentName)
-                .ThenBy(x => schemaDict.TryGetValue(x.SchemaId)?.PropertyKind)
-                .ThenBy(x => schemaDict.TryGetValue(x.SchemaId)?.PropertyName).ToList();
+            ValueList = ValueList.OrderBy(x => ExDict.TryGetValue(studentDict, x.StudentId)?.RegisterId)
+                .ThenBy(x=> ExDict.TryGetValue(studentDict, x.StudentId)?.StudentName)
+                .ThenBy(x => ExDict.TryGetValue(schemaDict, x.SchemaId)?.PropertyKind)
+                .ThenBy(x => ExDict.TryGetValue(schemaDict, x.SchemaId)?.PropertyName).ToList();
         }
 
         public override string ToString()

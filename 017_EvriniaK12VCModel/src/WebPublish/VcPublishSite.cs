@@ -58,9 +58,9 @@ namespace Evrinia.K12VC.Model.WebPublish
         }
 
         #region
-        public VcSolutionSummary Clone()
+        public VcPublishSite Clone()
         {
-            return this.MemberwiseClone() as VcSolutionSummary;
+            return this.MemberwiseClone() as VcPublishSite;
         }
         #endregion
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using TorsaRen.SchedulezTable;
 using Evrinia.K12VC.Model;
 
 namespace Evrinia.K12VC.Model.WebPublish

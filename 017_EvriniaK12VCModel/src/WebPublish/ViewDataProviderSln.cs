@@ -343,7 +343,8 @@ namespace Evrinia.K12VC.Model.WebPublish
                 {
                     foreach (var item in schduleItem.ManageInfoList)
                     {
-                        if (item is EnVCTeacher)
+                        // 班主任：管理着班级的老师，只加入一次
+                        if (item is EnVCSquad)
                         {
                             if (groupScheduleDict.ContainsKey(0))
                                 groupScheduleDict[0].MemberList.Add(schduleItem);
@@ -353,6 +354,7 @@ namespace Evrinia.K12VC.Model.WebPublish
                                     GroupEntity = new EnVCGroupOfRule() { AutoId = 0, MemberTypeName = typeof(EnVCTeacher).Name ,Name = "班主任", },
                                     MemberList = new List<EntitySchedule<EnVCTeacher>>() { schduleItem }
                                 });
+                            break;
                         }
                     }
                 }

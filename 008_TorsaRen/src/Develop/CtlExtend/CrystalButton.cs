@@ -38,7 +38,7 @@ namespace TorsaRen.Develop.CtlExtend
 
         }
 
-        private ControlEx.MouseActionType mouseAction = ControlEx.MouseActionType.None;
+        private TorsaRen.Extend.ControlEx.MouseActionType mouseAction = TorsaRen.Extend.ControlEx.MouseActionType.None;
         /// <summary>
         /// 构造函数
         /// </summary>
@@ -68,12 +68,12 @@ namespace TorsaRen.Develop.CtlExtend
             int offset  = 0;
             switch (this.mouseAction)
             {
-                case ControlEx.MouseActionType.Click:
+                case TorsaRen.Extend.ControlEx.MouseActionType.Click:
                     ext    = 4 ;
                     offset = 2 ; 
                     bgColor = Color.LightGray;//to darken the color when LMouse button down 按下左键的时候加深颜色
                     break;
-                case ControlEx.MouseActionType.Hover:
+                case TorsaRen.Extend.ControlEx.MouseActionType.Hover:
                     bgColor = Color.LightGray;
                     break;
                 default:

@@ -20,6 +20,8 @@ namespace TorsaRen.Extend.ControlEx
 
 		#region IMemoryForm
 
+		public bool IgnoreRem { get; set; }
+
 		public string GetIdentify()
 		{
 			// string.GetHashCode is not guaranteed stable across runtimes or processes, so a key

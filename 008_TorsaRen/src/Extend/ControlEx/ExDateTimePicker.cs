@@ -5,7 +5,7 @@ namespace TorsaRen.Extend.ControlEx
 {
     public static class ExDateTimePicker
     {
-        public static bool TrySetValue(DateTimePicker control, DateTime value)
+        public static bool TrySetValue(this DateTimePicker control, DateTime value)
         {
             // Both bounds are inclusive; out-of-range dates are refused instead of letting the
             // setter throw.

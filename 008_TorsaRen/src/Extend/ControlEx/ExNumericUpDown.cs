@@ -4,7 +4,7 @@ namespace TorsaRen.Extend.ControlEx
 {
     public static class ExNumericUpDown
     {
-        public static bool TrySetValue(NumericUpDown control, decimal value)
+        public static bool TrySetValue(this NumericUpDown control, decimal value)
         {
             // Both bounds are inclusive; an out-of-range value leaves the control unchanged and
             // returns false.

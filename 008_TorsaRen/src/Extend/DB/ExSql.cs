@@ -18,10 +18,10 @@ namespace TorsaRen.Extend.DB
         public static string[] cSubStrFun = new string[] { "subStr", "mid", "substring", "subStr" };
 
         /// <summary>
-        /// This array has five entries while the others have four, so its indexes do not line up
-        /// one-for-one with the others.
+        /// Indexed by TorsaRen.DB.DbKind (WhereNodeStringLen), so it has one entry per kind up to
+        /// SQLite, unlike the four-entry arrays below.
         /// </summary>
-        public static string[] cStrLengthFun = new string[] { "length", "len", "len", "length", "length" };
+        public static string[] cStrLengthFun = new string[] { "length", "len", "len", "length", "length", "length" };
         public static string[] cStrLinkSymbol = new string[] { "+", "+", "+", "||" };
 
         public static string[] cBlobFieldName = new string[] { "blob", "memo", "blob", "blob" };

@@ -2,7 +2,6 @@
 
 using System;
 using System.Collections.Generic;
-using TorsaRen.Framework.FW;
 using System.Data;
 using System.Data.OleDb;
 using TorsaRen.Framework.ORM;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TorsaRen.Framework.Common.Tools;
 
 namespace TorsaRen.Extend.DB
 {

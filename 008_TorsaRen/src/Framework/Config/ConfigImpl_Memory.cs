@@ -1,6 +1,5 @@
 using TorsaRen.Extend;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace TorsaRen.Framework.Config
 {
@@ -71,9 +70,8 @@ namespace TorsaRen.Framework.Config
 		public override string TryGetString(string section, string key, string defValue)
 		{
 			ConfigItem ci = ConfigItems.FirstOrDefault(x => x.Section == section && x.Key == key);
-			// Unlike LoadString, nothing is added, and defValue is never used; null is returned
-			// when the key is missing.
-			return ci==null?null:ci.Value;
+			// Unlike LoadString, nothing is added; defValue is returned when the key is missing.
+			return ci==null?defValue:ci.Value;
 		}
 	}
 }

@@ -13,6 +13,10 @@ namespace TorsaRen.Framework.Criterion
         [Description("无效值")]
         Invalid = 0,
         /// <summary>
+        /// Same value as Invalid.
+        /// </summary>
+        Disabled = Invalid,
+        /// <summary>
         /// 等于
         /// </summary>
         [Description("等于")]

@@ -10,6 +10,7 @@ using System.ComponentModel;
 using TorsaRen.Extend;
 using TorsaRen.Extend.ControlEx;
 using TorsaRen.Extend.DB;
+using WhereControlBase = TorsaRen.Framework.Criterion.WinFormControl.WhereCtlBase;
 
 namespace TorsaRen.Framework.Criterion
 {

@@ -1,4 +1,3 @@
-using TorsaRen.DB.SqlExpression;
 using TorsaRen.Extend;
 using TorsaRen.Framework.ORM;
 

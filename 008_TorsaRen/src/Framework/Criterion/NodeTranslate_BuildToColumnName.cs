@@ -1,5 +1,3 @@
-using TorsaRen.Framework.Common.Tools;
-
 namespace TorsaRen.Framework.Criterion
 {
     /// <summary>

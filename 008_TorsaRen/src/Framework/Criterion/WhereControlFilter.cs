@@ -168,7 +168,7 @@ namespace TorsaRen.Framework.Criterion
             // The text is matched against every property listed in BindProperty, a comma-separated
             // string.
             args.Value = new WhereList(this.MaxResults) { new WhereNodeStringMultiattribute(BindProperty, whereText) };
-            args.ResultCount = -1;
+            args.RecordCount = -1;
 
             this.Enabled = false;
             try

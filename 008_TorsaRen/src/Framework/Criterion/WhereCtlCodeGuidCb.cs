@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TorsaRen.Extend;
 using TorsaRen.Extend.DB;
+using WhereControlBase = TorsaRen.Framework.Criterion.WinFormControl.WhereCtlBase;
 
 namespace TorsaRen.Framework.Criterion
 {

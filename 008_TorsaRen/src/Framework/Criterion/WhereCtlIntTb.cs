@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using TorsaRen.Extend;
+using TorsaRen.Framework.Criterion.WinFormControl;
 
 namespace TorsaRen.Framework.Criterion
 {

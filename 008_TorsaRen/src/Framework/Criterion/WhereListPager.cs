@@ -1,5 +1,4 @@
 using System;
-using TorsaRen.DB.SqlExpression;
 using TorsaRen.Extend;
 
 namespace TorsaRen.Framework.Criterion

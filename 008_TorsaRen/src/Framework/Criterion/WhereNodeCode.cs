@@ -321,7 +321,18 @@ namespace TorsaRen.Framework.Criterion
         /// 不包含
         /// </summary>
         [Description("不包含")]
-        UnInclude = 3
+        UnInclude = 3,
+
+        /// <summary>
+        /// Same value as Invalid.
+        /// </summary>
+        Disable = Invalid,
+
+        /// <summary>
+        /// 路径：列中的代码是比较值的前缀(上级)
+        /// </summary>
+        [Description("路径")]
+        Path = 4
     }
 
     /// <summary>

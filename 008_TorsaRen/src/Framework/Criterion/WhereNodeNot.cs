@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using TorsaRen.DB;
-using TorsaRen.DB.SqlExpression;
 using TorsaRen.Extend;
 
 namespace TorsaRen.Framework.Criterion

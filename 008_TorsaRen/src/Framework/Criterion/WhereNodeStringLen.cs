@@ -111,10 +111,9 @@ namespace TorsaRen.Framework.Criterion
                 return null;
 
             var identity = new IdentityInfo(dbInfo, Bind, bindToFieldName, paras);
-            // The length function name comes from a table indexed by the dialect Kind, so every
-            // Kind value must have an entry there. Example: column c becomes FN(c), where FN is
-            // that dialect's entry.
-            identity.FieldName = ExSql.cStrLengthFun[(int)dbInfo.Kind] + "(" + identity.FieldName + ")";
+            // The length function name comes from a table indexed by the dialect Kind, which has an
+            // entry for every Kind. Example: column c becomes len(c) on SQL Server.
+            identity.FieldName = Extend.DB.ExSql.cStrLengthFun[(int)dbInfo.Kind] + "(" + identity.FieldName + ")";
             switch (Compare)
             {
                 case ValueCompare.Equal:

@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using TorsaRen.Extend;
 using TorsaRen.DB;
 using System.Linq.Expressions;
-using TorsaRen.DB.Access;
-using TorsaRen.DB.SqlServer;
 
 namespace TorsaRen.Framework.Criterion
 {

@@ -16,17 +16,17 @@ namespace TorsaRen.Framework.GridBind
         /// <summary>
         /// GridBindColumnMapを実装して、自作することで別メソッドでグリッドバインドを制御できる。
         /// </summary>
-        IList<GridBindColumnMap> GetColumnMaps();
+        IList<GridBindColumnMap> GetColumnMaps(int bizScene);
     }
 
-    public class MapProviderImpl : IGridBindMapProvider {
+    public class GridBindMapProviderImpl : IGridBindMapProvider {
 
         /// <summary>
         /// コンストラクタ
         /// </summary>
         /// <param name="dataName"></param>
         /// <param name="columnProperties"></param>
-        public MapProviderImpl(string dataName , params GridBindColumnMap[] columnProperties)
+        public GridBindMapProviderImpl(string dataName , params GridBindColumnMap[] columnProperties)
         {
             DataName = dataName;
             // The list constructor copies the array, so later changes to the caller's array do not
@@ -40,7 +40,7 @@ namespace TorsaRen.Framework.GridBind
         /// </summary>
         /// <param name="dataName"></param>
         /// <param name="columnProperties"></param>
-        public MapProviderImpl(string dataName, IEnumerable<GridBindColumnMap> columnProperties)
+        public GridBindMapProviderImpl(string dataName, IEnumerable<GridBindColumnMap> columnProperties)
         {
             DataName = dataName;
             // The sequence is enumerated once here and copied. A null sequence throws
@@ -62,7 +62,7 @@ namespace TorsaRen.Framework.GridBind
         /// プロパティの取得
         /// </summary>
         /// <returns>プロパティリスト</returns>
-        public IList<GridBindColumnMap> GetColumnMaps() {
+        public IList<GridBindColumnMap> GetColumnMaps(int bizScene) {
             // The stored list itself is returned, not a copy, so callers that add or remove maps
             // change this provider's state.
             return ColumnProperties;

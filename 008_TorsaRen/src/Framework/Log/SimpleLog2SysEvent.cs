@@ -1,14 +1,12 @@
 using System;
 using System.Diagnostics;
 using TorsaRen.Extend;
-using System.EnterpriseServices;
 
 namespace TorsaRen.Framework.Log
 {
     /// <summary>
     /// 写入系统事件日志的日志类
     /// </summary>
-    [Transaction(TransactionOption.Disabled)]
     public class SimpleLog2SysEvent : SimpleLogBase, ISimpleLog, IAsyncEngine
     {
         /// <summary>

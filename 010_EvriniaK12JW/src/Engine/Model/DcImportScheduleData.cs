@@ -1,4 +1,5 @@
 using Evrinia.K12JW.Model;
+using Evrinia.K12VC.Model;
 
 namespace Evrinia.K12JW.Engine.Model
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.ComponentModel;
 using System.ComponentModel.Design;
-using System.Data.OracleClient;
 using System.Threading;
 
 using TorsaRen;

@@ -9,7 +9,7 @@ namespace TorsaRen.Framework.Criterion.WinFormControl {
     /// </summary>
     [Designer("System.Windows.Forms.Design.ParentControlDesigner, System.Design", typeof(System.ComponentModel.Design.IDesigner))]
     [DefaultEvent("Query")]
-    [System.Drawing.ToolboxItem(true)]
+    [System.ComponentModel.ToolboxItem(true)]
     public partial class WhereEditPager : System.Windows.Forms.UserControl {
         /// <summary>
         /// 查询时延时
@@ -195,8 +195,8 @@ namespace TorsaRen.Framework.Criterion.WinFormControl {
             // With no Query subscriber nothing runs, not even the pager redraw.
             if (this.Query == null)
                 return;
-            TorsaRen.Framework.Criterion.WinFormControl.WherePagerEventArgs e = new WherePagerEventArgs();
-            e.Value = new TorsaRen.Extend.ControlEx.WhereListPager() {
+            TorsaRen.Framework.WherePagerEventArgs e = new WherePagerEventArgs();
+            e.Value = new TorsaRen.Framework.Criterion.WhereListPager() {
                 PageIndex = pagerControl1.PageIndex,
                 PageSize = pagerControl1.PageSize
             };

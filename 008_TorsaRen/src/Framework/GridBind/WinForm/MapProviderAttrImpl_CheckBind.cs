@@ -33,13 +33,13 @@ namespace TorsaRen.Framework.GridBind.WinForm
         /// 重载Mnger对应方法（检查是否有同名对象，没有则加入），其余不处理
         /// </summary>
         /// <returns></returns>
-        public IList<GridBindColumnMap> ListColumnMaps()
+        public IList<GridBindColumnMap> GetColumnMaps(int bizScene)
         {
             // Every column is cloned before being changed, so setting ReadOnly here never alters
             // the wrapped provider's own column attributes.
             List<GridBindColumnMap> resList = new List<GridBindColumnMap>();
 
-            var curList = Mnger.ListColumnMaps();
+            var curList = Mnger.GetColumnMaps(bizScene);
             if (curList != null && curList.Count > 0)
             {
                 GridBindColumnMap newItem = null;
