@@ -7,6 +7,27 @@ namespace Evrinia.K12SA.Model
     #region EnSAScore, EnSAStudent
 
     /// <summary>
+    /// 成绩空值处理。
+    /// </summary>
+    public enum ScoreEmptyDo
+    {
+        /// <summary>
+        /// 不计入。
+        /// </summary>
+        Ignore,
+
+        /// <summary>
+        /// 按零分。
+        /// </summary>
+        AsZero,
+
+        /// <summary>
+        /// 按平均分。
+        /// </summary>
+        AsAverage,
+    }
+
+    /// <summary>
     /// 成绩级别。
     /// </summary>
     public enum ScoreLevel
@@ -344,9 +365,9 @@ namespace Evrinia.K12SA.Model
         /// 深层复制。
         /// </summary>
         /// <returns></returns>
-        public EnASColumnSchemaItem Clone()
+        public EnSAScoreSchemaEx Clone()
         {
-            var result = this.MemberwiseClone() as EnASColumnSchemaItem;
+            var result = this.MemberwiseClone() as EnSAScoreSchemaEx;
             if (this.States != null) result.States = new List<string>(this.States);
             return result;
         }
