@@ -85,6 +85,8 @@ namespace Evrinia.K12Ssm.WSAdapter
             ConfigAndWhereRemSvc svc = GetSvc();
             ConfigAndWhereRemRef.WhereRemItem[] value = svc.ListWhereRemItems_User(userId);
             var result = LocalRemote.ToList<ConfigAndWhereRemRef.WhereRemItem, WhereRemItem>(value);
+            for (int i = 0; i < result.Count; i++)
+                result[i].Where = WhereListConvert.StringToList(value[i].Where);
             return result;
         }
 
@@ -164,7 +166,7 @@ namespace Evrinia.K12Ssm.WSAdapter
         #region IConfigProvider 成员
 
 
-        public bool CloneConfig(string sourceUserId, string targetUserId)
+        public bool CloneConfigItems(string sourceUserId, string targetUserId)
         {
             throw new Exception(OnlyServerInfo);
         }
@@ -176,12 +178,22 @@ namespace Evrinia.K12Ssm.WSAdapter
             throw new Exception(OnlyServerInfo);
         }
 
-        public void ClearConfig(string userId)
+        public KeyText<bool> ClearConfigItems(string userId)
         {
             throw new Exception(OnlyServerInfo);
         }
 
-        public int GetItemsCount(string userId)
+        public int GetConfigItemsCount(string userId)
+        {
+            throw new Exception(OnlyServerInfo);
+        }
+
+        public IList<ConfigItem> ListConfigItemsBySection(string userId, string section)
+        {
+            throw new Exception(OnlyServerInfo);
+        }
+
+        public KeyText<bool> ClearConfigItemsBySection(string userId, string section)
         {
             throw new Exception(OnlyServerInfo);
         }

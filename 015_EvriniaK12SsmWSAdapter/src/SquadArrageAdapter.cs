@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using TorsaRen.Framework.WSModelConvert;
-using TorsaRen.Framework.ChangeListeners;
-using TorsaRen.Framework.ChangeListeners.Listeners;
 
 using TorsaRen.Extend;
 using Evrinia.K12Ssm.Model;

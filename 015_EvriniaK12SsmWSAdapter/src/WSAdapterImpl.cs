@@ -4,6 +4,7 @@ using System.Web.Services.Protocols;
 using System.Net;
 using System.Threading;
 using Evrinia.K12Ssm.Model.K12SsmCommon;
+using Evrinia.K12VC.WSAdapter;
 
 namespace Evrinia.K12Ssm.WSAdapter
 {
@@ -71,34 +72,14 @@ namespace Evrinia.K12Ssm.WSAdapter
         public CustomerAndUserMngAdapter CustomerAndUserMng { get; private set; }
 
         /// <summary>
-        /// 数据包管理
-        /// </summary>
-        public DataPacketAdapter DataPacket { get; private set; }
-
-        /// <summary>
         /// 方案管理
         /// </summary>
         public SolutionMngAdapter SolutionMng { get; private set; }
 
         /// <summary>
-        /// 网站发布管理
+        /// 选课管理
         /// </summary>
-        public WebPublishMngAdapter WebPublishMng { get; private set; }
-
-        /// <summary>
-        /// 基础数据管理
-        /// </summary>
-        public BaseDataMngAdapter BaseData { get; private set; }
-
-        /// <summary>
-        /// 排课管理
-        /// </summary>
-        public LessonMngAdapter LessonMng { get; private set; }
-
-        /// <summary>
-        /// 关系表与规则管理
-        /// </summary>
-        public RlnAndRuleMngAdapter RlnAndRuleMng { get; private set; }
+        public XKMngAdapter XKMng { get; private set; }
 
         /// <summary>
         /// 分班排班管理
@@ -237,12 +218,8 @@ namespace Evrinia.K12Ssm.WSAdapter
             this.WhereRemProvider = ConfigAndWhereRemAdapter;
 
             this.CustomerAndUserMng = new CustomerAndUserMngAdapter(this);
-            this.DataPacket = new DataPacketAdapter(this);
             this.SolutionMng = new SolutionMngAdapter(this);
-            this.WebPublishMng = new WebPublishMngAdapter(this); ;
-            this.BaseData = new BaseDataMngAdapter(this);
-            this.LessonMng = new LessonMngAdapter(this);
-            this.RlnAndRuleMng = new RlnAndRuleMngAdapter(this);
+            this.XKMng = new XKMngAdapter(this);
             this.SquadArrageMng = new SquadArrageAdapter(this);
 
             LocalRemote = new TorsaRen.Framework.WSModelConvert.WSModelConverterImpl();

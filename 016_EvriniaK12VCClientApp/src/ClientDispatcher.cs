@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Evrinia.K12JW.Model;
 using Evrinia.K12VC.ClientBizLogic;
 using Evrinia.K12VC.ClientUI;
-using Evrinia.K12VC.WSAdapter;
+using Evrinia.K12Ssm.WSAdapter;
 
 
 namespace Evrinia.K12VC.ClientApp

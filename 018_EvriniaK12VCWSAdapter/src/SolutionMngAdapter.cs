@@ -4,6 +4,7 @@ using Evrinia.K12VC.Model;
 using TorsaRen.Framework.Criterion;
 using TorsaRen.Extend;
 using TorsaRen.Framework.WSModelConvert;
+using WSAdapterImpl = Evrinia.K12Ssm.WSAdapter.WSAdapterImpl;
 
 namespace Evrinia.K12VC.WSAdapter
 {
@@ -216,7 +217,7 @@ namespace Evrinia.K12VC.WSAdapter
                     Infomation = re2.Infomation,
                     IsSuccessful = re2.IsSuccessful,
                     FailToUrl = re2.FailToUrl,
-                    Data = re2.IsSuccessful ? WSAdapterResultKind.SuccessfulOperationOfGui : WSAdapterResultKind.FailedBusinessOperationOfGui
+                    Data = re2.IsSuccessful ? WSAdapterResultKind.Successful : WSAdapterResultKind.ServiceFail
                 };
                 return result;
             }
@@ -226,7 +227,7 @@ namespace Evrinia.K12VC.WSAdapter
                 // the exception message becomes the text shown to the user.
                 return new WSDoChargeOPResult<WSAdapterResultKind>()
                 {
-                    Data = WSAdapterResultKind.FailedTechOperationSybcCall,
+                    Data = WSAdapterResultKind.AdapterFail,
                     Infomation = ex.Message
                 };
             }

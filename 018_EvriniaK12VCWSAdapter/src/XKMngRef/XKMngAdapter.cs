@@ -55,6 +55,7 @@ namespace Evrinia.K12VC.WSAdapter {
     using System.Collections.Generic;
     using TorsaRen.Extend;
     using TorsaRen.Framework.WSModelConvert;
+    using WSAdapterImpl = Evrinia.K12Ssm.WSAdapter.WSAdapterImpl;
 
     using EnVCSolution = Evrinia.K12VC.Model.EnVCSolution;
     using EnXK_Group = Evrinia.K12VC.Model.EnXK_Group;
