@@ -73,15 +73,16 @@ namespace Evrinia.K12Ssm.ClientCommon
             };
 
             var k12Info = SsmClientCommon.UserEnv.LoginInfo.Customer;
+            // An empty box equals an item the server left null.
             // Remark is not compared, so a change to the remark alone counts as no change and is
             // refused.
             var isModified =
-                info.CustomerName != k12Info.CustomerName
+                info.CustomerName != (k12Info.CustomerName ?? "")
                 || info.CustomerKind != k12Info.CustomerKind
-                || info.CustomerTelephone != k12Info.CustomerTelephone
-                || info.Contacter != k12Info.Contacter
-                || info.ContacterTelephone != k12Info.ContacterTelephone
-                || info.ContacterIMCode != k12Info.ContacterIMCode;
+                || info.CustomerTelephone != (k12Info.CustomerTelephone ?? "")
+                || info.Contacter != (k12Info.Contacter ?? "")
+                || info.ContacterTelephone != (k12Info.ContacterTelephone ?? "")
+                || info.ContacterIMCode != (k12Info.ContacterIMCode ?? "");
 
             if (!isModified)
             {

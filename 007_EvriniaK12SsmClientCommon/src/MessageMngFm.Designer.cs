@@ -33,14 +33,14 @@ namespace Evrinia.K12Ssm.ClientCommon
             this.MainTs = new System.Windows.Forms.ToolStrip();
             this.AddTs = new System.Windows.Forms.ToolStripButton();
             this.DeleteTs = new System.Windows.Forms.ToolStripButton();
-            this.whereControlPanel1 = new TorsaRen.Framework.Criterion.WhereEdit();
-            this.whereCtlString1 = new TorsaRen.Framework.Criterion.WhereCtlString();
-            this.whereCtlString3 = new TorsaRen.Framework.Criterion.WhereCtlString();
-            this.whereCtlString2 = new TorsaRen.Framework.Criterion.WhereCtlString();
-            this.whereCtlDate2 = new TorsaRen.Framework.Criterion.WhereCtlDate();
-            this.whereCtlDate1 = new TorsaRen.Framework.Criterion.WhereCtlDate();
-            this.whereCtlString4 = new TorsaRen.Framework.Criterion.WhereCtlString();
-            this.whereCtlBoolean1 = new TorsaRen.Framework.Criterion.WhereCtlBoolean();
+            this.whereControlPanel1 = new TorsaRen.Framework.Criterion.WinFormControl.WhereEdit();
+            this.whereCtlString1 = new TorsaRen.Framework.Criterion.WinFormControl.WhereCtlString();
+            this.whereCtlString3 = new TorsaRen.Framework.Criterion.WinFormControl.WhereCtlString();
+            this.whereCtlString2 = new TorsaRen.Framework.Criterion.WinFormControl.WhereCtlString();
+            this.whereCtlDate2 = new TorsaRen.Framework.Criterion.WinFormControl.WhereCtlDate();
+            this.whereCtlDate1 = new TorsaRen.Framework.Criterion.WinFormControl.WhereCtlDate();
+            this.whereCtlString4 = new TorsaRen.Framework.Criterion.WinFormControl.WhereCtlString();
+            this.whereCtlBoolean1 = new TorsaRen.Framework.Criterion.WinFormControl.WhereCtlBoolean();
             ((System.ComponentModel.ISupportInitialize)(this.MainGrid)).BeginInit();
             this.MainTs.SuspendLayout();
             this.whereControlPanel1.SuspendLayout();
@@ -221,13 +221,13 @@ namespace Evrinia.K12Ssm.ClientCommon
         protected System.Windows.Forms.ToolStrip MainTs;
         protected System.Windows.Forms.ToolStripButton AddTs;
         private System.Windows.Forms.ToolStripButton DeleteTs;
-        private TorsaRen.Framework.Criterion.WhereEdit whereControlPanel1;
-        private TorsaRen.Framework.Criterion.WhereCtlString whereCtlString2;
-        private TorsaRen.Framework.Criterion.WhereCtlString whereCtlString1;
-        private TorsaRen.Framework.Criterion.WhereCtlDate whereCtlDate2;
-        private TorsaRen.Framework.Criterion.WhereCtlDate whereCtlDate1;
-        private TorsaRen.Framework.Criterion.WhereCtlString whereCtlString3;
-        private TorsaRen.Framework.Criterion.WhereCtlString whereCtlString4;
-        private TorsaRen.Framework.Criterion.WhereCtlBoolean whereCtlBoolean1;
+        private TorsaRen.Framework.Criterion.WinFormControl.WhereEdit whereControlPanel1;
+        private TorsaRen.Framework.Criterion.WinFormControl.WhereCtlString whereCtlString2;
+        private TorsaRen.Framework.Criterion.WinFormControl.WhereCtlString whereCtlString1;
+        private TorsaRen.Framework.Criterion.WinFormControl.WhereCtlDate whereCtlDate2;
+        private TorsaRen.Framework.Criterion.WinFormControl.WhereCtlDate whereCtlDate1;
+        private TorsaRen.Framework.Criterion.WinFormControl.WhereCtlString whereCtlString3;
+        private TorsaRen.Framework.Criterion.WinFormControl.WhereCtlString whereCtlString4;
+        private TorsaRen.Framework.Criterion.WinFormControl.WhereCtlBoolean whereCtlBoolean1;
     }
 }

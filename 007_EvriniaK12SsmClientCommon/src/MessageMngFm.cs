@@ -141,6 +141,9 @@ namespace Evrinia.K12Ssm.ClientCommon
         private void AddTs_Click(object sender, EventArgs e)
         {
             if (Bind.Current == null) return;
+            // 与对方的聊天窗口已打开时只激活它
+            MessageReceiveFm open;
+            if (SsmWinFmApp.MessageReceiveFmDict.TryGetValue(GetTarget(Bind.Current).UserId, out open)) { open.Activate(); return; }
             MessageReceiveFm fm = new MessageReceiveFm();
             fm.TargetUser = GetTarget(Bind.Current);
             // The reply window is registered under the target's user id before it is shown.

@@ -300,7 +300,7 @@ namespace Evrinia.K12Ssm.ClientCommon
             get => 
                 this.targetUser;
             set => 
-                (this.targetUser = value);
+                this.targetUser = value;
         }
 
         private IList<EnEMMessage> MessageList
@@ -308,7 +308,7 @@ namespace Evrinia.K12Ssm.ClientCommon
             get => 
                 this.messageList;
             set => 
-                (this.messageList = value);
+                this.messageList = value;
         }
     }
 }

@@ -60,6 +60,9 @@ namespace Evrinia.K12Ssm.ClientCommon
         private void PublishTs_Click(object sender, EventArgs e)
         {
             if (Bind.Current == null) return;
+            // 与对方的聊天窗口已打开时只激活它
+            MessageReceiveFm open;
+            if (SsmWinFmApp.MessageReceiveFmDict.TryGetValue(Bind.Current.UserId, out open)) { open.Activate(); return; }
             var fm = new MessageReceiveFm();
             fm.TargetUser = Bind.Current;
             // The window is recorded under the target's UserId before it is shown.

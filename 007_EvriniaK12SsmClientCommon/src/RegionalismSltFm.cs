@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Evrinia.K12Ssm.Model;
 using System.Collections.Generic;
 using TorsaRen.Extend;
-using TorsaRen.Pub;
 using TorsaRen.Framework.Criterion;
 using System.Drawing;
 

@@ -220,7 +220,7 @@ namespace Evrinia.K12Ssm.ClientCommon
                         UserId = msg.SenderUserId,
                         CustomerId = msg.SenderCustomerId,
                         CustomerName = msg.SenderCustomerName,
-                        EmployeeName = msg.ReceiverUserName
+                        EmployeeName = msg.SenderUserName
                     };
                     MessageReceiveFmDict.Add(msg.SenderUserId, fm);
                     fm.Show();

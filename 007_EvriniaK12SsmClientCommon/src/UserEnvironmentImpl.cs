@@ -5,7 +5,6 @@ using TorsaRen.Framework.Criterion;
 using TorsaRen.Framework.Config;
 using TorsaRen.Extend;
 using Evrinia.K12Ssm.WSAdapter;
-using TorsaRen.Framework.Json;
 
 namespace Evrinia.K12Ssm.ClientCommon
 {

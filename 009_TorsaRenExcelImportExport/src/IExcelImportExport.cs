@@ -22,7 +22,7 @@ namespace TorsaRen.ExcelImportExport
         /// 生成模板(单一表格)
         /// </summary>
         /// <param name="filename">写入服务器地址的文件名</param>
-        KeyText<bool> CreateTempletPlane<T>(string filename);
+        KeyText<bool> CreateTemplatePlane<T>(string filename);
 
         /// <summary>
         /// 导出平台(单一表格)
@@ -83,14 +83,14 @@ namespace TorsaRen.ExcelImportExport
         /// </summary>
         /// <param name="filename">写入服务器地址的文件名</param>
         /// <param name="temples">类型集</param>
-        KeyText<bool> CreateTempletHeterogeneity(string filename, IList<Type> temples);
+        KeyText<bool> CreateTemplateHeterogeneity(string filename, IList<Type> temples);
 
         /// <summary>
         /// 生成模板(混种多元化，不推荐)
         /// </summary>
         /// <param name="temples"></param>
         /// <returns></returns>
-        Stream CreateTempletHeterogeneity(IList<Type> temples);
+        Stream CreateTemplateHeterogeneity(IList<Type> temples);
 
         /// <summary>
         /// 导出平台(混种多元化，不推荐)

@@ -114,7 +114,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
         }
 
 
-        public KeyText<bool> ArrayToExcel(string[,] data, Framework.GridBind.FileFormat fileFormat, string sheetName,
+        public KeyText<bool> ArrayToExcel(string[,] data, FileFormat fileFormat, string sheetName,
             string excelFileName)
         {
             MemoryStream outData = null;
@@ -122,7 +122,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
             return result;
         }
 
-        public MemoryStream ArrayToExcel(string[,] data, Framework.GridBind.FileFormat fileFormat, string sheetName)
+        public MemoryStream ArrayToExcel(string[,] data, FileFormat fileFormat, string sheetName)
         {
             MemoryStream outData = null; 
             ArrayToExcel(data, fileFormat, sheetName, null, ref outData);

@@ -1,5 +1,6 @@
 using Aspose.Cells;
 using TorsaRen.Extend;
+using TorsaRen.Extend.DB;
 using TorsaRen.Excel;
 using System;
 using System.Collections;
@@ -107,8 +108,9 @@ namespace TorsaRen.ExcelImportExport.ByAspose
         /// <param name="fileName">Excel文本文件绝对路径</param>
         /// <param name="excelColumnMng">Excel列信息管理器</param>
         /// <param name="temples">模板类类型</param>
+        /// <param name="stream">fileName为空时读取的Excel数据流</param>
         /// <returns></returns>
-        public KeyText<IList<IList>> ImportData(string fileName, IExcelColumnMng excelColumnMng, IList<Type> temples)
+        public KeyText<IList<IList>> ImportData(string fileName, IExcelColumnMng excelColumnMng, IList<Type> temples, Stream stream = null)
         {
             List<IList> dataList = new List<IList>();
             string message = "";
@@ -119,7 +121,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
                 ExcelSheetAttribute sheetInfo = System.Attribute.GetCustomAttribute(t, typeof(ExcelSheetAttribute)) as ExcelSheetAttribute;
                 string sheetName = (sheetInfo == null) ? t.Name : sheetInfo.Name;
 
-                KeyText<DataTable> table = TryLoadExcelData(fileName, sheetName);
+                KeyText<DataTable> table = TryLoadExcelData(fileName, stream, sheetName);
                 // A type whose sheet fails to load gets no entry, so dataList can be shorter than
                 // temples and its positions need not match.
                 if (table.Key != null)

@@ -461,7 +461,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
                 return new KeyText<IList<IList>>(null, ex.Message);
             }
 
-            return new ExcelAccess_Aspose().ImportData(fileName, this.ExcelColumnMng, temples);
+            return new ExcelAccess_Aspose().ImportData(fileName, this.ExcelColumnMng, temples, stream);
         }
         /// <summary>
         /// 异构表结构，导出数据行：传入列表，如果有多种不同数据类型，需要调用IList<T> CreateTList<T>(..) 方法构建T类型转Ilist

@@ -1,6 +1,5 @@
 using TorsaRen.Extend;
 using System;
-using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
