@@ -77,7 +77,7 @@ namespace Aspose.Cells
             DefaultStyle = new Style();
             IWorkbook wb = WorkbookFactory.Create(copy);
             xlsx = wb is XSSFWorkbook;
-            var formatter = new DataFormatter();
+            var formatter = new DataFormatter { UseCachedValuesForFormulaCells = true };
             for (int i = 0; i < wb.NumberOfSheets; i++)
             {
                 ISheet s = wb.GetSheetAt(i);

@@ -172,6 +172,23 @@ namespace ExcelImportExport.Tests
         }
 
         [Fact]
+        public void ImportFormulaDateCell_GivesItsValue()
+        {
+            var file = FilePath("f.xlsx");
+            var wb = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            var sheet = wb.CreateSheet("学生");
+            sheet.CreateRow(0).CreateCell(0).SetCellValue("入学");
+            var cell = sheet.CreateRow(1).CreateCell(0);
+            cell.SetCellFormula("DATE(2001,2,3)");
+            cell.CellStyle = wb.CreateCellStyle();
+            cell.CellStyle.DataFormat = wb.CreateDataFormat().GetFormat("yyyy-mm-dd");
+            new NPOI.XSSF.UserModel.XSSFFormulaEvaluator(wb).EvaluateFormulaCell(cell);
+            using (var fs = File.Create(file))
+                wb.Write(fs);
+            Assert.Equal(new DateTime(2001, 2, 3), Impl.ImportPlane<Student>(file).Key.Single().Enrolled);
+        }
+
+        [Fact]
         public void ImportErrors_AreReportedNotThrown()
         {
             var file = FilePath("e.xls");

@@ -12,7 +12,7 @@ namespace TorsaRen.Extend
         /// <param name="dict"></param>
         /// <param name="key"></param>
         /// <returns></returns>
-        public static Value TryGetValue <Key,Value>(IDictionary<Key, Value> dict, Key key)
+        public static Value TryGetValue <Key,Value>(this IDictionary<Key, Value> dict, Key key)
         {
             // A missing key gives default(Value), which cannot be told apart from a stored
             // default.

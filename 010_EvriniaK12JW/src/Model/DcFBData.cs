@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using ExDict = TorsaRen.Extend.ExDict;
+using TorsaRen.Extend;
 using Evrinia.K12JW.Model;
 
 namespace Evrinia.K12JW.Model
 {
+    // Inside the namespace so System.Linq is found before SGLinq for OrderBy/Select;
+    // TryToDictionary comes from SGLinq.
+    using System.Linq;
+
     /// <summary>
     /// 分班数据
     /// </summary>
@@ -60,15 +63,15 @@ namespace Evrinia.K12JW.Model
 
             // Lookups are keyed by ID so each value can be ordered by its owning student and
             // schema rather than by its own fields.
-            var studentDict = StudentList.ToDictionary(x => x.ID);
-            var schemaDict = SchemaList.ToDictionary(x => x.ID);
+            var studentDict = StudentList.TryToDictionary(x => x.ID);
+            var schemaDict = SchemaList.TryToDictionary(x => x.ID);
 
             // A value whose student or schema is not in the lookup gets a null key at that level
             // and still stays in the list.
-            ValueList = ValueList.OrderBy(x => ExDict.TryGetValue(studentDict, x.StudentId)?.RegisterId)
-                .ThenBy(x=> ExDict.TryGetValue(studentDict, x.StudentId)?.StudentName)
-                .ThenBy(x => ExDict.TryGetValue(schemaDict, x.SchemaId)?.PropertyKind)
-                .ThenBy(x => ExDict.TryGetValue(schemaDict, x.SchemaId)?.PropertyName).ToList();
+            ValueList = ValueList.OrderBy(x => studentDict.TryGetValue(x.StudentId)?.RegisterId)
+                .ThenBy(x=> studentDict.TryGetValue(x.StudentId)?.StudentName)
+                .ThenBy(x => schemaDict.TryGetValue(x.SchemaId)?.PropertyKind)
+                .ThenBy(x => schemaDict.TryGetValue(x.SchemaId)?.PropertyName).ToList();
         }
 
         public override string ToString()
