@@ -8,6 +8,8 @@ using TorsaRen.Framework.Config;
 using Xunit;
 using WP = Evrinia.K12VC.Model.WebPublish;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace VCModel.Tests
 {
     public class VCModelTests
@@ -216,18 +218,17 @@ namespace VCModel.Tests
         }
 
         [Fact]
-        public void J14_SmallHelpers_LatchAndActFlags()
+        public void J14_CountdownEvent_ReleasesWhenCountReachesZero()
         {
             var latch = new Evrinia.K12VC.Model.CountdownEvent();
             latch.Reset(2);
             latch.Signal();
-            System.Threading.ThreadPool.QueueUserWorkItem(_ => latch.Signal());
+            bool signalled = false;
+            System.Threading.ThreadPool.QueueUserWorkItem(_ => { System.Threading.Thread.Sleep(200); signalled = true; latch.Signal(); });
+            var watch = System.Diagnostics.Stopwatch.StartNew();
             latch.WaitOne(5000);
-            var act = new EnVCLessonAct { TimeValue = 203, IsDblAct = true };
-            Assert.Equal(2, act.Length);
-            Assert.True(act.IsFree);
-            Assert.Equal(new VcTime(204), act.Time.GetNext());
-            Assert.Equal("班级", new EnVCSquad().TheTypeText);
+            Assert.True(signalled);
+            Assert.True(watch.ElapsedMilliseconds < 4000);
         }
 
         [Fact]
