@@ -174,5 +174,62 @@ namespace TorsaRen.Tests
                 Assert.Equal(4, Items().Where(got).ToArray().Length);
             }
         }
+
+        [Fact]
+        public void WhereListConvert_NotKeepsItsInnerNode()
+        {
+            var list = new WhereList { new WhereNodeNot(new WhereNodeString("Name", "ann")), new WhereNodeInt("Age", 18, 30) };
+
+            WhereList back = WhereListConvert.StringToList(WhereListConvert.ListToString(list));
+
+            Assert.IsType<WhereNodeNot>(back[0]);
+            Assert.Equal("not (WhereNodeString: Name Equal 'ann')", back[0].ToString());
+            Assert.Equal(list[0].GetSqlWhere_Dbg(), back[0].GetSqlWhere_Dbg());
+        }
+
+        [Fact]
+        public void FilterInMemory_NotOverMultiattributeAgreesWithSql()
+        {
+            var items = new[] { new Msg { Name = "Ann", Remark = "x" }, new Msg { Name = "ANNA" }, new Msg { Name = "Bob", Remark = "ann" }, new Msg { Name = "Cid", Remark = "y" } };
+            var not = new WhereList { new WhereNodeNot(new WhereNodeStringMultiattribute("Name,Remark", "ann")) };
+
+            Assert.Equal("not ((FName like @P0 or FRemark like @P1))", ToSql(not, new Dialect(DbKind.MicrosoftSqlServer, "@"), new List<Tuple<string, object, DbType?>>()));
+            Assert.Equal(new[] { items[3] }, new WhereListFilter<Msg>(not).Query(items).ToArray());
+        }
+
+        [Fact]
+        public void WhereEditPager_ShrinkingSearchShowsPageOne()
+        {
+            using (var form = new Form())
+            {
+                var edit = new WhereEditPager { QuerySleep = 0, PageSize = 1, Dock = DockStyle.Fill };
+                var name = new WhereCtlString { BindProperty = "Name", Top = 30 };
+                edit.Controls.Add(name);
+                form.Controls.Add(edit);
+                form.Show();
+                Application.DoEvents();
+                var rows = new[] { new Msg { Name = "Ann" }, new Msg { Name = "Dan" }, new Msg { Name = "Bob" } };
+                string shown = null;
+                edit.Query += (s, e) =>
+                {
+                    Msg[] all = rows.Where(e.Value.WhereValue).ToArray();
+                    shown = e.Value.PageIndex < all.Length ? all[e.Value.PageIndex].Name : null;
+                    e.RecordCount = all.Length;
+                };
+                Control bar = null;
+                foreach (Control c in edit.Controls)
+                    if (c is TorsaRen.Extend.ControlEx.PagerControl) bar = c.Controls[0];
+
+                name.Value = new WhereNodeString { Compare = StringCompare.Contains, CompareValue = "an" };
+                edit.DoQuery();
+                ((Button)bar.Controls[2]).PerformClick(); // 下一页
+                Assert.Equal("Dan", shown);
+                name.Value = new WhereNodeString { Compare = StringCompare.Contains, CompareValue = "bo" };
+                edit.DoQuery();
+
+                Assert.Equal("Bob", shown);
+                Assert.Equal("第 1/1 页 共 1 条", bar.Controls[4].Text);
+            }
+        }
     }
 }

@@ -61,6 +61,9 @@ namespace TorsaRen.Extend.ControlEx
         public void DrawControl(int recordCount)
         {
             RecordCount = recordCount;
+            // 总数变少使页号越过末页时回到末页，由 OnPageChanged 重新查询
+            if (RecordCount >= 0 && PageIndex > PageCount - 1)
+                GoPage(PageCount - 1);
             bool hasNext = RecordCount < 0 || PageIndex < PageCount - 1;
             FirstBtn.Enabled = PrevBtn.Enabled = PageIndex > 0;
             NextBtn.Enabled = hasNext;

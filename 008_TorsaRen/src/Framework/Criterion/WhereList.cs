@@ -26,7 +26,7 @@ namespace TorsaRen.Framework.Criterion
     }
 
     /// <summary>
-    /// 用WhereList在内存中过滤对象：启用的节点以and连接，逗号分隔的多个绑定属性以or连接
+    /// 用WhereList在内存中过滤对象：启用的节点以and连接，逗号分隔的多个绑定属性以or连接；Not 节点在其内层节点不符合时符合
     /// </summary>
     public class WhereListFilter<T>
     {
@@ -51,6 +51,8 @@ namespace TorsaRen.Framework.Criterion
 
         private static bool Match(IWhereNode node, T item)
         {
+            if (node is WhereNodeNot)
+                return !Match((node as WhereNodeNot).Node, item);
             foreach (string b in (node.Bind ?? "").Split(','))
             {
                 string bind = b.Trim();

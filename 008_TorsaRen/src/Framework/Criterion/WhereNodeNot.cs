@@ -29,7 +29,7 @@ namespace TorsaRen.Framework.Criterion
             get { return Node != null && Node.Enabled; }
         }
 
-        protected IWhereNode Node { get; set; }
+        protected internal IWhereNode Node { get; set; }
 
         public string Bind
         {
