@@ -36,7 +36,7 @@ namespace Evrinia.K12Ssm.ClientCommon
         public static ILog ClientAppLog { get; set; }
 
         /// <summary>
-        /// 本机的客户端设置（窗口位置等）
+        /// 客户端设置（窗口位置等）；VC 客户端启动时给它一个内存中的存储，只在本次运行中保留
         /// </summary>
         public static IConfig ClientAppConfig { get; set; }
 

@@ -7,7 +7,7 @@ using Evrinia.K12Ssm.Model;
 namespace Evrinia.K12VC.ClientUI
 {
     /// <summary>
-    /// 登录窗口：学校名称、登录名与密码。登录成功时设置 VCClientAppCommon.LoginInfo；取消则不设置
+    /// 登录窗口：学校名称、登录名与密码，登录前可改服务器地址。登录成功时设置 VCClientAppCommon.LoginInfo；取消则不设置
     /// </summary>
     public class LoginFm : Form
     {
@@ -17,6 +17,7 @@ namespace Evrinia.K12VC.ClientUI
         internal Label MessageLab;
         internal Button OKBtn;
         internal Button CancelBtn;
+        internal Button WSUrlBtn;
 
         public LoginFm()
         {
@@ -46,6 +47,12 @@ namespace Evrinia.K12VC.ClientUI
             this.Close();
         }
 
+        private void WSUrlBtn_Click(object sender, EventArgs e)
+        {
+            // 改过的地址由下次登录使用
+            using (var fm = new WSUrlViewFm()) fm.ShowDialog(this);
+        }
+
         private void InitializeComponent()
         {
             this.CustomerNameTb = new TextBox();
@@ -54,6 +61,7 @@ namespace Evrinia.K12VC.ClientUI
             this.MessageLab = new Label();
             this.OKBtn = new Button();
             this.CancelBtn = new Button();
+            this.WSUrlBtn = new Button();
             this.SuspendLayout();
             var labels = new[] { "学校名称", "登录名", "密码" };
             var boxes = new[] { this.CustomerNameTb, this.LoginIdTb, this.PasswordTb };
@@ -74,9 +82,14 @@ namespace Evrinia.K12VC.ClientUI
             this.CancelBtn.Text = "取消";
             this.CancelBtn.Location = new Point(240, 160);
             this.CancelBtn.DialogResult = DialogResult.Cancel;
+            this.WSUrlBtn.Text = "服务器地址";
+            this.WSUrlBtn.Location = new Point(20, 160);
+            this.WSUrlBtn.Size = new Size(90, 23);
+            this.WSUrlBtn.Click += new EventHandler(this.WSUrlBtn_Click);
             this.Controls.Add(this.MessageLab);
             this.Controls.Add(this.OKBtn);
             this.Controls.Add(this.CancelBtn);
+            this.Controls.Add(this.WSUrlBtn);
             this.AcceptButton = this.OKBtn;
             this.CancelButton = this.CancelBtn;
             this.ClientSize = new Size(340, 200);

@@ -8,7 +8,7 @@ using TorsaRen.Extend;
 namespace Evrinia.K12VC.ClientUI
 {
     /// <summary>
-    /// 主窗口：标题显示产品、学校与用户；主菜单打开服务器、注册信息与消息各窗口。
+    /// 主窗口：标题显示产品、学校与用户；主菜单重新连接服务器，打开注册信息与消息各窗口(服务器地址在登录窗口改)。
     /// 心跳报告有未读消息时弹出聊天窗口；关闭时注销。
     /// </summary>
     public class MainFmVCStd : Form
@@ -58,7 +58,6 @@ namespace Evrinia.K12VC.ClientUI
             this.MainMenu = new MenuStrip();
             var toolMi = new ToolStripMenuItem("工具");
             toolMi.DropDownItems.Add("尝试重新连接服务器", null, ReLoginMi_Click);
-            toolMi.DropDownItems.Add("服务器地址", null, (s, e) => ShowDialogOf(new WSUrlViewFm()));
             toolMi.DropDownItems.Add("修改注册信息", null, (s, e) => ShowDialogOf(new CustomerInfoModifyFm()));
             var msgMi = new ToolStripMenuItem("消息");
             msgMi.DropDownItems.Add("消息管理", null, (s, e) => new MessageMngFm().Show(this));

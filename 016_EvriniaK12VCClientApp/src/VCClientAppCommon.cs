@@ -11,7 +11,8 @@ namespace Evrinia.K12VC.ClientUI
 {
     /// <summary>
     /// VC 客户端的全局对象：启动参数、产品信息、服务工厂与登录信息。
-    /// 适配器、会话与产品信息交给 Ssm 客户端的全局对象 SsmClientCommon，不另存一份。
+    /// 适配器、服务器地址与会话只放在 Ssm 客户端的全局对象 SsmClientCommon；产品信息与登录信息本类另存一份
+    /// (产品信息同时抄给 Ssm 客户端的 AgencyInfo，登录信息取自 SsmClientCommon.UserEnv)。
     /// </summary>
     public static class VCClientAppCommon
     {
@@ -68,7 +69,7 @@ namespace Evrinia.K12VC.ClientUI
         }
 
         /// <summary>
-        /// 程序初始化：客户端信息、日志、本机设置、服务器地址(应用配置 ServiceUrl，启动参数中的地址优先)与会话
+        /// 程序初始化：客户端信息、日志(按程序旁的配置文件 程序名.exe.config 中的 log4net 节)、本机设置、服务器地址(应用配置 ServiceUrl，启动参数中的地址优先)与会话
         /// </summary>
         public static void WinFmAppInit(string appVersion)
         {
@@ -79,6 +80,7 @@ namespace Evrinia.K12VC.ClientUI
                 ClientHostName = Environment.MachineName,
                 ClientOSVersion = Environment.OSVersion.VersionString
             };
+            log4net.Config.XmlConfigurator.Configure(new System.IO.FileInfo(typeof(VCClientAppCommon).Assembly.Location + ".config"));
             SsmClientCommon.ClientAppLog = log4net.LogManager.GetLogger(typeof(VCClientAppCommon));
             SsmClientCommon.ClientAppConfig = new ConfigImpl_Memory();
             SsmClientCommon.WSUrl = new WSUrl() { Source = "AppConfig", Url = ConfigurationManager.AppSettings["ServiceUrl"] };

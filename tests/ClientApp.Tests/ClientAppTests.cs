@@ -18,7 +18,8 @@ using Xunit;
 namespace ClientApp.Tests
 {
     /// <summary>
-    /// Each test starts behind the release check, as DESIGN says: agency info through
+    /// ProgramInit.Main stops a build from source at its release check (it wants methods only the
+    /// obfuscated release build has), so each test starts behind it: agency info through
     /// SetAppAgencyInfo, the stand-in's address as the program's argument, then
     /// ClientDispatcher.RunMainFm(). A WinForms timer plays the user's part.
     /// </summary>
@@ -29,12 +30,7 @@ namespace ClientApp.Tests
 
         public ClientAppTests()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            server = new StandInServer(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServerData.xml"));
-            server.Start();
+            server = NewServer();
             VCClientAppCommon.Config.ClientAppId = "VCPro";
             Assert.True(VCClientAppCommon.SetAppAgencyInfo(new AgencyInfo { ProductName = "四维排课软件-专业版", CompanyName = "示例软件有限公司" }).Key);
             VCClientAppCommon.AppPara = new[] { server.BaseUrl };
@@ -43,6 +39,17 @@ namespace ClientApp.Tests
         public void Dispose()
         {
             server.Dispose();
+        }
+
+        static StandInServer NewServer()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            var s = new StandInServer(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServerData.xml"));
+            s.Start();
+            return s;
         }
 
         static T Field<T>(object o, string name)
@@ -88,9 +95,9 @@ namespace ClientApp.Tests
             };
         }
 
-        List<string> OnlineLoginIds()
+        List<string> OnlineLoginIds(StandInServer at = null)
         {
-            var other = new WSAdapterImpl(server.BaseUrl, 120);
+            var other = new WSAdapterImpl((at ?? server).BaseUrl, 120);
             other.Login(School, "teacher", "teacher", new WSLoginParams { ClientAppId = "VCPro" });
             var ids = other.CustomerAndUserMng.ListOnlineUser().Select(u => u.EmployeeName).ToList();
             other.Logout();
@@ -141,7 +148,7 @@ namespace ClientApp.Tests
         {
             var expected = new Dictionary<string, Type>
             {
-                { "服务器地址", typeof(WSUrlViewFm) }, { "修改注册信息", typeof(CustomerInfoModifyFm) },
+                { "修改注册信息", typeof(CustomerInfoModifyFm) },
                 { "消息管理", typeof(MessageMngFm) }, { "在线用户", typeof(OnlineUserFm) }
             };
             var opened = new List<string>();
@@ -170,6 +177,69 @@ namespace ClientApp.Tests
             Assert.Equal(expected.Keys, opened);
         }
     
+        [Fact]
+        public void ServerAddressChangedInTheLoginWindowIsWhereTheLoginGoes()
+        {
+            List<string> menu = null, onlineHere = null, onlineThere = null;
+            using (var second = NewServer())
+            {
+                RunWithUser(() =>
+                {
+                    var fm = Open<LoginFm>();
+                    var btn = fm == null ? null : fm.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "服务器地址");
+                    if (btn == null) return false;
+                    fm.BeginInvoke(new MethodInvoker(btn.PerformClick));
+                    return true;
+                }, () =>
+                {
+                    var fm = Open<WSUrlViewFm>();
+                    if (fm == null) return false;
+                    fm.BeginInvoke(new MethodInvoker(Field<Button>(fm, "SettingBtn").PerformClick));
+                    return true;
+                }, () =>
+                {
+                    var fm = Open<WSUrlConfigFm>();
+                    if (fm == null) return false;
+                    Field<TextBox>(fm, "ASUrlTb").Text = second.BaseUrl;
+                    Field<Button>(fm, "OkBtn").PerformClick();
+                    return true;
+                }, () =>
+                {
+                    if (Open<WSUrlConfigFm>() != null) return false;
+                    Field<Button>(Open<WSUrlViewFm>(), "OkBtn").PerformClick();
+                    return true;
+                }, () => Open<WSUrlViewFm>() == null && LogIn("admin", "admin")(), () =>
+                {
+                    var main = Open<MainFmVCStd>();
+                    if (main == null) return false;
+                    menu = main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Select(i => i.Text).ToList();
+                    onlineHere = OnlineLoginIds();
+                    onlineThere = OnlineLoginIds(second);
+                    main.Close();
+                    return true;
+                });
+            }
+            Assert.Contains("王老师", onlineThere);
+            Assert.DoesNotContain("王老师", onlineHere);
+            Assert.DoesNotContain("服务器地址", menu);
+        }
+
+        [Fact]
+        public void ACrashAfterStartIsWrittenToTheLogBesideTheProgram()
+        {
+            // WinFmAppInit reads the program's own Evrinia.K12VC.ClientApp.exe.config, copied here beside the program.
+            VCClientAppCommon.WinFmAppInit("1.0");
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close(); };
+            timer.Start();
+            var what = "崩溃 " + Guid.NewGuid();
+            ClientExceptionMng.Application_ThreadException(null, new System.Threading.ThreadExceptionEventArgs(new InvalidOperationException(what)));
+            timer.Stop();
+            var file = new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Evrinia.K12VC.ClientApp.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            using (var r = new StreamReader(file))
+                Assert.Contains(what, r.ReadToEnd());
+        }
+
         [Fact]
         public void ProgramInitOnThisBuildStopsAtTheReleaseCheck()
         {
