@@ -156,7 +156,7 @@ namespace Evrinia.K12Ssm.ClientCommon
 
 
             // The updater must sit beside the running executable.
-            string path1 = Application.StartupPath + @"\UpdateClient.exe",
+            string path1 = Path.Combine(Application.StartupPath, "UpdateClient.exe"),
                 path2 = Application.ExecutablePath;
             var exeName = Path.GetFileName(path2);
 

@@ -118,20 +118,20 @@ namespace Evrinia.Update
             int killNum = 0;
             for (int num = 0; num <= processCollection.Length - 1; num++)
             {
-                if (processCollection[num].ProcessName.ToLower().Trim() == appName.ToLower().Trim())
+                // A process that cannot be read or killed (e.g. one that ended after the listing)
+                // is skipped silently, so a return of 0 can mean none found or none stoppable. Kill
+                // does not wait for the process to exit.
+                try
                 {
-                    // A process that cannot be killed is skipped silently, so a return of 0 can
-                    // mean none found or none stoppable. Kill does not wait for the process to
-                    // exit.
-                    try
+                    if (processCollection[num].ProcessName.ToLower().Trim() == appName.ToLower().Trim())
                     {
                         processCollection[num].Kill();
                         killNum++;
                     }
-                    catch
-                    { 
-                    
-                    }
+                }
+                catch
+                { 
+                
                 }
             }
             return killNum;

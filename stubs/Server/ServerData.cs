@@ -1,4 +1,4 @@
-// 替身服务器的内存状态；学校、用户与行政区划由 ServerData.xml 起始，其余在运行中产生
+// 替身服务器的内存状态；学校、用户、行政区划与客户端更新由 ServerData.xml 起始，其余在运行中产生
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,6 +19,7 @@ namespace Evrinia.StandIn
         public List<EnEMCustomer> Customers = new List<EnEMCustomer>();
         public List<EnEMUser> Users = new List<EnEMUser>();
         public List<EnRegionalism> Regions = new List<EnRegionalism>();
+        public ClientUpdate ClientUpdate = new ClientUpdate();
 
         [XmlIgnore] public List<string> Logs = new List<string>();
         [XmlIgnore] public List<EnEMMessage> Messages = new List<EnEMMessage>();
@@ -46,6 +47,14 @@ namespace Evrinia.StandIn
                 return data;
             }
         }
+    }
+
+    /// <summary>客户端的最新版本、更新地址（UpdateManifest.xml 所在目录）与是否必须更新</summary>
+    public class ClientUpdate
+    {
+        [XmlAttribute] public string Version = "0.0.0.0";
+        [XmlAttribute] public string Url;
+        [XmlAttribute] public bool IsMust;
     }
 
     /// <summary>一个服务的实现：方法名与参数同代理（Proxy）的方法</summary>

@@ -96,7 +96,15 @@ namespace Evrinia.StandIn
             c.LastLoginId = loginId;
             c.LastLoginClientApp = u.LastLoginClientApp = clientInfo?.ClientAppId;
             Srv.StartSession(u, c, clientInfo?.ClientAppVersion);
-            return new WSLoginResult { Customer = c, User = Public(u), Message = Msg("登录成功"), AuthorityList = u.IsAdmin ? AdminAuthority : UserAuthority };
+            // 客户端版本比 ServerData.xml 的最新版本旧时提示更新
+            WSLoginResult_Msg msg = Msg("登录成功");
+            Version v;
+            if (Version.TryParse(clientInfo?.ClientAppVersion, out v) && v < new Version(Data.ClientUpdate.Version))
+            {
+                msg.UpdateState = Data.ClientUpdate.IsMust ? UpdateState.IsMust : UpdateState.Suggest;
+                msg.URL = Data.ClientUpdate.Url;
+            }
+            return new WSLoginResult { Customer = c, User = Public(u), Message = msg, AuthorityList = u.IsAdmin ? AdminAuthority : UserAuthority };
         }
 
         public void Logout() { Srv.EndSession(); }
@@ -376,7 +384,7 @@ namespace Evrinia.StandIn
                     double avg = big.Average(s => s.ScoreTotal);
                     var move = big.OrderBy(s => Math.Abs(s.ScoreTotal - avg)).First();
                     big.Remove(move);
-                    move.Squad = small.Count > 0 ? small[0].Squad : (squads.IndexOf(small) + 1).ToString();
+                    move.Squad = small.Count > 0 ? small[0].Squad : Enumerable.Range(1, squads.Count).Select(n => n.ToString()).First(n => !students.Exists(s => s.Squad == n));
                     small.Add(move);
                 }
                 return null;
@@ -391,6 +399,6 @@ namespace Evrinia.StandIn
         /// <summary>学校的云服务地址：即本替身服务器</summary>
         public string GetK12VCWSUrl(string clientAppId, int appKind) { return Srv.BaseUrl; }
 
-        public string GetK12VCClientUpdateUrl(string clientAppId, int appKind) { return Srv.BaseUrl + "update/"; }
+        public string GetK12VCClientUpdateUrl(string clientAppId, int appKind) { return Data.ClientUpdate.Url; }
     }
 }

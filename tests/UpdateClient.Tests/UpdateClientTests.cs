@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -131,6 +132,25 @@ namespace UpdateClient.Tests
             Assert.Contains(url, error);
             Assert.Equal(new[] { "a.dll" }, Directory.GetFileSystemEntries(app).Select(Path.GetFileName).Where(n => n != "sub"));
             Assert.Equal("old", File.ReadAllText(Path.Combine(app, "a.dll")));
+        }
+
+        [Fact]
+        public void KillAppExe_SkipsProcessesThatExitWhileListed()
+        {
+            // short-lived processes end between the listing and the name check
+            bool done = false;
+            var churn = new Thread(() => { while (!done) Process.Start("true").WaitForExit(); });
+            churn.Start();
+            try
+            {
+                for (int i = 0; i < 30; i++)
+                    Assert.Equal(0, ClientCommon.KillAppExe("NoSuchMain.exe"));
+            }
+            finally
+            {
+                done = true;
+                churn.Join();
+            }
         }
 
         [Fact]

@@ -67,6 +67,12 @@ namespace WSAdapter.Tests
         }
 
         [Fact]
+        public void TestService_refuses_a_directory_the_server_does_not_serve()
+        {
+            Assert.False(WSAdapterImpl.TestService(server.BaseUrl + "nothere/x/").Key);
+        }
+
+        [Fact]
         public void RegisterSchool_then_login_with_its_admin()
         {
             var reg = new WSCustomerRegEntity { CustomerName = "新华小学", CustomerKind = CustomerKind.K1to6, CustomerAreaId = 21, AdminLoginId = "boss", AdminPassword = "pw", Contacter = "张老师" };
@@ -183,6 +189,17 @@ namespace WSAdapter.Tests
             Assert.False(ws.SquadArrageMng.CanDoSquadArrage(2, false).Key);
         }
 
+        [Fact]
+        public void Perfecter_names_a_new_squad_with_a_free_name()
+        {
+            Login();
+            new WebClient().DownloadString(server.BaseUrl + "__paid?customer=" + Uri.EscapeDataString(School));
+            var students = Enumerable.Range(1, 6).Select(i => new EnASStudent { AutoId = i, Name = "生" + i, ScoreTotal = 60 + i, Squad = "2" }).ToList();
+            var res = ws.SquadArrageMng.Perfecter(new ColumnSchema(), new EnASSolution { SquadCount = 2 }, students);
+            Assert.True(res.IsSuccessful, res.Infomation);
+            Assert.Equal(new[] { 3, 3 }, res.Data.GroupBy(s => s.Squad).Select(g => g.Count()));
+        }
+
         EnVCSolution AddSolution(string name)
         {
             var added = ws.SolutionMng.AddSolution(new EnVCSolution { Name = name, Year = 2026 });
@@ -223,7 +240,10 @@ namespace WSAdapter.Tests
             Assert.True(xk.SetGroupStudent(group, students, false).Key);
             Assert.Equal(new[] { "张三", "李四" }, xk.ListStudentByGroup(group).Select(s => s.Name));
             Assert.Equal(2, xk.GroupList(sln).Single().ExStudentCount);
-            Assert.All(xk.ListStudentLesson(sln, group), sl => Assert.Equal(lesson.AutoId, sl.LessonId));
+            var ids = xk.ListStudentByGroup(group).Select(s => s.AutoId).ToList();
+            var rows = xk.ListStudentLesson(sln, group);
+            Assert.Equal(ids, rows.Select(sl => sl.StudentId));
+            Assert.All(rows, sl => Assert.Equal(lesson.AutoId, sl.LessonId));
         }
     }
 }
