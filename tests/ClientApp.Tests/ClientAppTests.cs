@@ -41,7 +41,7 @@ namespace ClientApp.Tests
             server.Dispose();
         }
 
-        static StandInServer NewServer()
+        internal static StandInServer NewServer()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();

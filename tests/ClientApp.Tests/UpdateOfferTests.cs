@@ -2,8 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using Evrinia.K12Ssm.Model;
 using Evrinia.K12Ssm.WSAdapter;
 using Evrinia.StandIn;
@@ -30,12 +28,7 @@ namespace ClientApp.Tests
 
         public UpdateOfferTests()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            server = new StandInServer(port, Path.Combine(dir, "ServerData.xml"));
-            server.Start();
+            server = ClientAppTests.NewServer();
         }
 
         public void Dispose()
