@@ -136,9 +136,9 @@ namespace Evrinia.K12Ssm.ClientCommon
             wl.Add(new WhereNodeIntMultiattribute("SenderUserId, ReceiverUserId", TargetUser.UserId));
             IList<EnEMMessage> msgList1 = SsmClientCommon.UserEnv.QueryMessage(wl);
             WhereList list2 = new WhereList();
-            list2.Add(new WhereNodeIntMultiattribute("SenderUserId, ReceiverUserId", TargetUser.UserId));
+            list2.Add(new WhereNodeInt("SenderUserId", TargetUser.UserId));
             list2.Add(new WhereNodeBoolean("IsReceived", false));
-            // This second query adds the not-yet-received messages with the target user, in case
+            // This second query adds the not-yet-received messages from the target user, in case
             // the first query leaves some of them out.
             IList<EnEMMessage> list = SsmClientCommon.UserEnv.QueryMessage(list2);
             SortedDictionary<long, EnEMMessage> dict = new SortedDictionary<long, EnEMMessage>();
