@@ -126,7 +126,7 @@ namespace TorsaRen.Develop.CtlExtend
             gp.FillPath(topLinearBrush, pathTop);
             //创建位图 Settle a image not decided yet
             Rectangle rect = new Rectangle(rectButton.Location, rectButton.Size);
-            // Off-screen bitmap drawn with the same brushes; it is never shown or disposed here.
+            // Off-screen bitmap drawn with the same brushes; it is never shown.
             Bitmap bit = new Bitmap(rect.Width, rect.Height);
             Graphics mp = Graphics.FromImage(bit);
 
@@ -157,6 +157,8 @@ namespace TorsaRen.Develop.CtlExtend
             Pen penForDrawBaseEllipse = new Pen(this.ForeColor, 1.0f);
             gp.DrawPath(penForDrawBaseEllipse, gPath);
             mp.DrawPath(penForDrawBaseEllipse, gPath);
+            mp.Dispose();
+            bit.Dispose();
 
         }
 
