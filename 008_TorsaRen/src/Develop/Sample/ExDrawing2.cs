@@ -34,16 +34,12 @@ namespace TorsaRen.Develop.Sample
         /// <returns></returns>
 		public static bool Overlap(Rectangle RectA, Rectangle RectB)
 		{
-			// Tests every corner of each rectangle against the other. Two rectangles that cross
-			// like a plus sign, with no corner inside the other, are reported as not overlapping.
-			return Comprisal(RectA, RectB.Location) ||
-				   Comprisal(RectA, new Point(RectB.Right, RectB.Top)) ||
-				   Comprisal(RectA, new Point(RectB.Right, RectB.Bottom)) ||
-				   Comprisal(RectA, new Point(RectB.Left, RectB.Bottom)) ||
-				   Comprisal(RectB, RectA.Location) ||
-				   Comprisal(RectB, new Point(RectA.Right, RectA.Top)) ||
-				   Comprisal(RectB, new Point(RectA.Right, RectA.Bottom)) ||
-				   Comprisal(RectB, new Point(RectA.Left, RectA.Bottom));
+			// Compares the extents on each axis, with edges inclusive as in Comprisal, so
+			// rectangles that cross like a plus sign or only touch are reported as overlapping.
+			return (RectA.Left <= RectB.Right) &&
+				   (RectB.Left <= RectA.Right) &&
+				   (RectA.Top <= RectB.Bottom) &&
+				   (RectB.Top <= RectA.Bottom);
 		}
 		#endregion
 
