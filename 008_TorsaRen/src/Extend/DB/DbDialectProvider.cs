@@ -166,7 +166,7 @@ namespace TorsaRen.Extend.DB
                 if (pt == typeof(string))
                 {
                     // A size of 0 means no size limit, as in the other dialects.
-                    if (stringValueSize == 0) return "bfile";
+                    if (stringValueSize == 0) return "nclob";
                     return "nvarchar2(" + stringValueSize + ")";
                 }
 
@@ -176,9 +176,9 @@ namespace TorsaRen.Extend.DB
                 if (pt == typeof(int))
                     return "integer";
 
-                // number(12, 0) holds whole numbers of up to 12 digits.
+                // number(19, 0) holds whole numbers of up to 19 digits.
                 if (pt == typeof(long))
-                    return "number(12, 0)";
+                    return "number(19, 0)";
 
                 if (pt == typeof(DateTime))
                     return "date";
