@@ -55,7 +55,7 @@ namespace TorsaRen.Extend.DB
         {
             string stridx = Id.ToString();
             foreach (DataGridViewRow currow in Grd.Rows)
-                if (currow.Cells[ColumnIdx].Value as string == stridx)
+                if (Convert.ToString(currow.Cells[ColumnIdx].Value) == stridx)
                 {
                     currow.Selected = true;
                     // Moves the current cell to column 1, so the grid needs at least two columns.
