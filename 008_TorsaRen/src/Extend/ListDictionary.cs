@@ -169,7 +169,8 @@ namespace TorsaRen.Extend
 
         public bool Contains(KeyValuePair<TKey, TValue> item)
         {
-            return _Keys.Contains(item.Key);
+            int i = _Keys.IndexOf(item.Key);
+            return i >= 0 && EqualityComparer<TValue>.Default.Equals(_Values[i], item.Value);
         }
 
         public void CopyTo(KeyValuePair<TKey, TValue>[] array, int arrayIndex)
@@ -188,6 +189,9 @@ namespace TorsaRen.Extend
 
         public bool Remove(KeyValuePair<TKey, TValue> item)
         {
+            int i = _Keys.IndexOf(item.Key);
+            if (i < 0 || !EqualityComparer<TValue>.Default.Equals(_Values[i], item.Value))
+                return false;
             return this.Remove(item.Key);
         }
 
