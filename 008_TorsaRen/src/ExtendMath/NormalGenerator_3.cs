@@ -78,10 +78,15 @@ namespace TorsaRen.ExtendMath
         {
             if (minValue >= maxValue)
                 throw new Exception("参数错误： minValue >= maxValue");
-            // Truncation toward zero; for min 0 and max 10 a draw of 1.7 gives 17, so results are
-            // not confined to the range and can fall below min.
-            double num = minValue + (maxValue - minValue) * NextDouble();
-            return (int)Math.Truncate(num);
+            // Draws that land outside [minValue, maxValue + 1) are redrawn, and flooring keeps the
+            // integer result within [minValue, maxValue], as INormalGenerator.Next promises, for
+            // negative values as well.
+            double num;
+            do
+            {
+                num = minValue + ((double)maxValue - minValue) * NextDouble();
+            } while (num < minValue || num >= maxValue + 1.0);
+            return (int)Math.Floor(num);
         }
     }
 }
