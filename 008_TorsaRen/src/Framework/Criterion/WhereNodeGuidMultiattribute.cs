@@ -78,7 +78,7 @@ namespace TorsaRen.Framework.Criterion
                     // so parameters are appended to paras once per property.
                     WhereNodeGuid clone = new WhereNodeGuid()
                          {
-                             Bind = item,
+                             Bind = subWhere,
                              Compare = Compare,
                              CompareValue = CompareValue,
                          };
