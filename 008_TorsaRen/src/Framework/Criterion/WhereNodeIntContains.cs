@@ -174,7 +174,7 @@ namespace TorsaRen.Framework.Criterion
 
 				WhereNodeInt node = new WhereNodeInt()
 				{
-					Bind			= item, 
+					Bind			= bind, 
 					Compare			= this.Compare,
 					CompareValue	= this.CompareValue, 
 					CompareValueLow	= this.CompareValueLow, 
