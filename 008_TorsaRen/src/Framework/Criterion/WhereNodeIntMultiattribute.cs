@@ -131,8 +131,8 @@ namespace TorsaRen.Framework.Criterion
             string name = null;
             foreach (string content in binds)
             {
-                // Trimmed names are used only to skip empty entries. Each child node receives the
-                // untrimmed text.
+                // Trimmed names are used to skip empty entries. Each child node receives the
+                // trimmed text.
                 string bind = content.Trim();
                 if (string.IsNullOrEmpty(bind))
                     continue;
@@ -145,7 +145,7 @@ namespace TorsaRen.Framework.Criterion
                 // parameter naming apply per field. Parameters accumulate in paras in field order.
                 var node = new WhereNodeInt()
                 {
-                    Bind = content,
+                    Bind = bind,
                     Compare = Compare,
                     CompareValue = CompareValue,
                     CompareValueLow = CompareValueLow,
