@@ -94,7 +94,7 @@ namespace TorsaRen.Framework.Criterion.WinFormControl
 
             set
             {
-                if (value == null)
+                if (value == null || value.Compare == ValueCompare.Invalid)
                 {
                     CompareCb.SelectedIndex = -1;
                     return;
