@@ -117,8 +117,8 @@ namespace TorsaRen.Framework.Criterion.WinFormControl
             }
             DataCountTs.Text = "";
 
-            // The list is rebuilt on every Load; the previous index is restored, or the first
-            // entry when there was none.
+            // The list is rebuilt on every Load; the previous index is restored, else the selected
+            // saved condition's index, or the first entry when there was none.
             int _maxResultCountItemIdx = MaxResultCountCb.SelectedIndex;
             MaxResultCountCb.Items.Clear();
             if (DefaultResults > 0)
@@ -142,7 +142,9 @@ namespace TorsaRen.Framework.Criterion.WinFormControl
 
             // Saved conditions store this index (MaxResultIdx), so changing the list's length or
             // order changes what old saves restore.
-            MaxResultCountCb.SelectedIndex = _maxResultCountItemIdx == -1 ? 0 : _maxResultCountItemIdx;
+            if (_maxResultCountItemIdx == -1 && WhereCb.SelectedItem is WhereRemItem)
+                _maxResultCountItemIdx = (WhereCb.SelectedItem as WhereRemItem).MaxResultIdx;
+            MaxResultCountCb.SelectedIndex = _maxResultCountItemIdx < 0 || _maxResultCountItemIdx >= MaxResultCountCb.Items.Count ? 0 : _maxResultCountItemIdx;
 
             SetControlEnabled();
         }       
