@@ -12,8 +12,8 @@ namespace TorsaRen.Framework
     public static class EntityThru
     {
         /// <summary>
-        /// Per-type caches of reflected members. Reads are not locked, only adds are, so a read can
-        /// race with a concurrent add on the shared Dictionary.
+        /// Per-type caches of reflected members. Reads and adds are both locked on the shared
+        /// Dictionary.
         /// </summary>
         private static IDictionary<Type, IDictionary<string, FieldInfo>> FieldBuf
           = new Dictionary<Type, IDictionary<string, FieldInfo>>();
@@ -23,8 +23,11 @@ namespace TorsaRen.Framework
         private static IDictionary<string, FieldInfo> GetFieldList<T>()
         {
             IDictionary<string, FieldInfo> rel;
-            if (FieldBuf.TryGetValue(typeof(T), out rel))
-                return rel;
+            lock (FieldBuf)
+            {
+                if (FieldBuf.TryGetValue(typeof(T), out rel))
+                    return rel;
+            }
 
             // NonPublic is included, so private fields, including compiler-generated backing
             // fields of auto-properties, are copied too.
@@ -54,8 +57,11 @@ namespace TorsaRen.Framework
         private static IDictionary<string, PropertyInfo> GetPropertyList<T>()
         {
             IDictionary<string, PropertyInfo> rel;
-            if (PropertyBuf.TryGetValue(typeof(T), out rel))
-                return rel;
+            lock (PropertyBuf)
+            {
+                if (PropertyBuf.TryGetValue(typeof(T), out rel))
+                    return rel;
+            }
 
             BindingFlags bindingFlags = BindingFlags.Instance | BindingFlags.Public
               | BindingFlags.GetProperty | BindingFlags.SetProperty;
