@@ -167,8 +167,8 @@ FROM
     left join systypes b on a.xusertype = b.xusertype
     inner join sysobjects d on a.id = d.id and (d.xtype = 'U' or d.xtype = 'V') and d.name <> 'dtproperties'  --U:表 V:视图
     left join syscomments e on a.cdefault = e.id
-    left join sys.extended_properties g on a.id = g.major_id and a.colid = g.minor_id
-    left join sys.extended_properties f on d.id = f.major_id and f.minor_id = 0
+    left join sys.extended_properties g on a.id = g.major_id and a.colid = g.minor_id and g.name = 'MS_Description'
+    left join sys.extended_properties f on d.id = f.major_id and f.minor_id = 0 and f.name = 'MS_Description'
 ";
             // Table name takes priority over tableId; with neither set (empty name and tableId 0
             // or less) every table and view is returned. Single quotes are doubled so a name like
