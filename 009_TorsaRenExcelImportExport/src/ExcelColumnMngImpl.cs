@@ -66,8 +66,11 @@ namespace TorsaRen.ExcelImportExport
         {
             ExcelColumnAndPropertyMapBufItem bufItem = null;
             // Two callers can both miss here and both build an item; only the first is stored.
-            if (Buf.TryGetValue(type, out bufItem))
-                return bufItem;
+            lock (Buf)
+            {
+                if (Buf.TryGetValue(type, out bufItem))
+                    return bufItem;
+            }
 
             bufItem = CreateBufItem(type);
             lock (Buf)
