@@ -127,9 +127,9 @@ namespace TorsaRen.ExcelImportExport
             bool isNullFalse = string.IsNullOrEmpty(clmBoolean.FalseString);
             if (isNullTrue && isNullFalse)
             {
-                // True when the trimmed text occurs within "是1Yy", e.g. "Y" or "1"; "N" gives
+                // True when the trimmed text is non-empty and occurs within "是1Yy", e.g. "Y" or "1"; "N" gives
                 // false.
-                return (value != null && "是1Yy".Contains(value.ToString().SafeTrim()));
+                return (value != null && !string.IsNullOrEmpty(value.ToString().SafeTrim()) && "是1Yy".Contains(value.ToString().SafeTrim()));
             }
             else if (isNullTrue)
             {
