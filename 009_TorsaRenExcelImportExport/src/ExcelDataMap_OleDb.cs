@@ -28,16 +28,22 @@ namespace TorsaRen.ExcelImportExport
                             + "Data Source=" + fileName + ";"
                             + @"Extended Properties='Excel 8.0;HDR=YES;IMEX=1';";
             }
-            OleDbConnection conn = new OleDbConnection(connectionString);
-            conn.Open();
+            using (OleDbConnection conn = new OleDbConnection(connectionString))
+            {
+                conn.Open();
 
-            OleDbDataAdapter oleadp = new OleDbDataAdapter();
-            // The "$" suffix addresses the worksheet, and "]" is doubled inside brackets, e.g.
-            // "Q]1" gives [Q]]1$].
-            oleadp.SelectCommand = new OleDbCommand("Select * From [" + sheetName.Trim().Replace("]", "]]") + "$] ", conn);
-            DataSet ds = new DataSet();
-            oleadp.Fill(ds, sheetName);
-            return ds.Tables[0];
+                using (OleDbDataAdapter oleadp = new OleDbDataAdapter())
+                {
+                    // The "$" suffix addresses the worksheet, and "]" is doubled inside brackets, e.g.
+                    // "Q]1" gives [Q]]1$].
+                    using (oleadp.SelectCommand = new OleDbCommand("Select * From [" + sheetName.Trim().Replace("]", "]]") + "$] ", conn))
+                    {
+                        DataSet ds = new DataSet();
+                        oleadp.Fill(ds, sheetName);
+                        return ds.Tables[0];
+                    }
+                }
+            }
         }
 
         public static KeyText<IList<IList>> ImportData(string fileName, IExcelColumnMng excelColumnMng, IList<Type> temples)
