@@ -31,8 +31,9 @@ namespace TorsaRen.BizStruts.BizDict
         private BizDictBufItem GetBizDictBufItem(string kind)
         {
             BizDictBufItem buf;
-            // The lookup and the load run outside the lock, so two threads may both query the same
-            // kind; the first to add wins and the other's copy is only returned once.
+            // The lookup, the load and the add all run under one lock, so a kind is loaded once
+            // and never while ModifyBizDict is writing it.
+            lock (BizDictBuf)
             if (!BizDictBuf.TryGetValue(kind, out buf))
             {
                 var lstAll = Dac.QueryBizDict(
@@ -120,24 +121,27 @@ namespace TorsaRen.BizStruts.BizDict
 
             // Loads the kind before removing it, so the old list is available for working out
             // deletions.
-            var buf = GetBizDictBufItem(kind);
-            BizDictBuf.Remove(kind);
+            lock (BizDictBuf)
+            {
+                var buf = GetBizDictBufItem(kind);
+                BizDictBuf.Remove(kind);
 
-            // 因是整個 Kind 部分為範圍，所以要先刪除 Kind 相同，但不在 values 中的資料
-            var dels = from old in buf.ItemList_All 
-                       where !values.Any(x => x.AutoId == old.AutoId)
-                       select old;
-            // An entry is deleted when no value in values shares its AutoId, so passing an empty
-            // list deletes the whole kind.
-            foreach (var del in dels)
-                Dac.DeleteBizDict(del);
+                // 因是整個 Kind 部分為範圍，所以要先刪除 Kind 相同，但不在 values 中的資料
+                var dels = from old in buf.ItemList_All 
+                           where !values.Any(x => x.AutoId == old.AutoId)
+                           select old;
+                // An entry is deleted when no value in values shares its AutoId, so passing an empty
+                // list deletes the whole kind.
+                foreach (var del in dels)
+                    Dac.DeleteBizDict(del);
 
-            // 修改
-            foreach (var v in values)
-                if (v.AutoId == 0)
-                    Dac.AddBizDict(v);
-                else
-                    Dac.ModifyBizDict(v);
+                // 修改
+                foreach (var v in values)
+                    if (v.AutoId == 0)
+                        Dac.AddBizDict(v);
+                    else
+                        Dac.ModifyBizDict(v);
+            }
         }
     }
 }
