@@ -135,7 +135,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
             string sheetName,
             string excelFileName, ref MemoryStream stream)
         {
-            var workbook = new Workbook();
+            var workbook = new Workbook(fileFormat);
             workbook.Worksheets.Clear();
             Worksheet sheet = workbook.Worksheets[workbook.Worksheets.Add()];
 
