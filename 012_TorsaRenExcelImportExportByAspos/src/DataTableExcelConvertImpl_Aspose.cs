@@ -197,7 +197,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
         private KeyText<bool> ArrayToExcel(string[,] dataArr, FileFormat fileFormat, string sheetName, string excelFileName, ref MemoryStream stream, int columnWidth = 0, string fontName = null)
         {
             //初始化excel
-            var excel = new Aspose.Cells.Workbook();
+            var excel = new Aspose.Cells.Workbook(fileFormat);
             excel.Worksheets.Clear();
             if (!string.IsNullOrEmpty(fontName)) excel.DefaultStyle.Font.Name = fontName;
 
