@@ -52,8 +52,8 @@ namespace TorsaRen.ExcelImportExport.ByAspose
             // loop, so an empty sheet gives a zero-width range.
             int ColumnCount = WorkSheet.Cells.Columns.Count;
             // The arguments are first row, first column, row count and column count, so a row
-            // count of 0 asks for no rows at all.
-            Range HeaderRange = WorkSheet.Cells.CreateRange(0, 0, 0, ColumnCount);
+            // count of 1 covers the header row alone.
+            Range HeaderRange = WorkSheet.Cells.CreateRange(0, 0, 1, ColumnCount);
             Aspose.Cells.Style headerStyle = WorkSheet.Workbook.Styles[WorkSheet.Workbook.Styles.Add()];
             headerStyle.Borders[BorderType.BottomBorder].LineStyle = CellBorderType.Thin;
             headerStyle.Borders[BorderType.LeftBorder].LineStyle = CellBorderType.Thin;
@@ -110,18 +110,18 @@ namespace TorsaRen.ExcelImportExport.ByAspose
 
         public static void LockColumn(Worksheet WorkSheet, int RowIndex)
         {
-            // Column 0 is always used, whatever RowIndex holds.
-            Aspose.Cells.Style style = WorkSheet.Cells.Columns[0].Style;
+            // RowIndex holds the index of the column to lock.
+            Aspose.Cells.Style style = WorkSheet.Cells.Columns[RowIndex].Style;
             style.IsLocked = true;
             StyleFlag flag = new StyleFlag();
             flag.Locked = true;
-            WorkSheet.Cells.Columns[0].ApplyStyle(style, flag);
+            WorkSheet.Cells.Columns[RowIndex].ApplyStyle(style, flag);
         }
         public static void LockRange(Worksheet WorkSheet, int StartX, int StartY, int EndX, int EndY)
         {
-            // The last two arguments are passed to CreateRange as a row count and a column count,
-            // not as end coordinates.
-            Range HeaderRange = WorkSheet.Cells.CreateRange(StartX, StartY, EndX, EndY);
+            // The end coordinates are turned into the row count and column count that CreateRange
+            // expects.
+            Range HeaderRange = WorkSheet.Cells.CreateRange(StartX, StartY, EndX - StartX + 1, EndY - StartY + 1);
             // The style is read from the top-left cell and then applied to the whole range, so the
             // other Locked-flag settings stay as they were.
             Aspose.Cells.Style style = WorkSheet.Cells[StartX, StartY].GetStyle();
@@ -144,16 +144,16 @@ namespace TorsaRen.ExcelImportExport.ByAspose
             Validation validation = WorkSheet.Validations[validationIndex];
             validation.Type = ValidationType.WholeNumber;//设置非法数据的条件
             validation.Operator = OperatorType.Between;
-            // The bounds are wrapped in single quotes before being set as formulas.
-            validation.Formula1 = "'" + MinNum + "'";//条件1
-            validation.Formula2 = "'" + MaxNum + "'"; //条件2
+            // The bounds are set as plain numeric formulas.
+            validation.Formula1 = MinNum.ToString();//条件1
+            validation.Formula2 = MaxNum.ToString(); //条件2
             validation.ErrorTitle = "系统提示";
             validation.ErrorMessage = "请输入整型";
             CellArea cellArea = new CellArea();
             cellArea.StartRow = 0;
             // Rows.Count - 1 covers only rows that exist when this runs; rows filled in later fall
             // outside the check.
-            cellArea.EndRow = WorkSheet.Cells.Rows.Count-1;
+            cellArea.EndRow = Math.Max(0, WorkSheet.Cells.Rows.Count-1);
             cellArea.StartColumn = ColumnIndex;
             cellArea.EndColumn = ColumnIndex;
             validation.AreaList.Add(cellArea);
@@ -169,7 +169,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
             validation.ErrorMessage = "请输入浮点型";
             CellArea cellArea = new CellArea();
             cellArea.StartRow = 0;
-            cellArea.EndRow = WorkSheet.Cells.Rows.Count-1;
+            cellArea.EndRow = Math.Max(0, WorkSheet.Cells.Rows.Count-1);
             cellArea.StartColumn = ColumnIndex;
             cellArea.EndColumn = ColumnIndex;
             validation.AreaList.Add(cellArea);
@@ -183,7 +183,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
             validation.ErrorMessage = "请输入日期格式";
             CellArea cellArea = new CellArea();
             cellArea.StartRow = 0;
-            cellArea.EndRow = WorkSheet.Cells.Rows.Count - 1;
+            cellArea.EndRow = Math.Max(0, WorkSheet.Cells.Rows.Count - 1);
             cellArea.StartColumn = ColumnIndex;
             cellArea.EndColumn = ColumnIndex;
             validation.AreaList.Add(cellArea);
