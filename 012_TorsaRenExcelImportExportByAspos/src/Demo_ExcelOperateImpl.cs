@@ -60,7 +60,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
         {
             // The header is row 0 only, with ColumnCount columns counted from column 0; a
             // ColumnCount of 3 covers columns 0 to 2.
-            Range HeaderRange = WorkSheet.Cells.CreateRange(0, 0, 0, ColumnCount);
+            Range HeaderRange = WorkSheet.Cells.CreateRange(0, 0, 1, ColumnCount);
             Aspose.Cells.Style headerStyle = WorkSheet.Workbook.Styles[WorkSheet.Workbook.Styles.Add()];
             headerStyle.Borders[BorderType.BottomBorder].LineStyle = CellBorderType.Thin;
             headerStyle.Borders[BorderType.LeftBorder].LineStyle = CellBorderType.Thin;
@@ -113,12 +113,12 @@ namespace TorsaRen.ExcelImportExport.ByAspose
         /// <param name="RowIndex"></param>
         public void LockColumn(int RowIndex)
         {
-            // Column 0 is locked whatever RowIndex holds.
-            Aspose.Cells.Style style = WorkSheet.Cells.Columns[0].Style;
+            // The column at RowIndex is locked.
+            Aspose.Cells.Style style = WorkSheet.Cells.Columns[RowIndex].Style;
             style.IsLocked = true;
             StyleFlag flag = new StyleFlag();
             flag.Locked = true;
-            WorkSheet.Cells.Columns[0].ApplyStyle(style, flag);
+            WorkSheet.Cells.Columns[RowIndex].ApplyStyle(style, flag);
         }
         ///<summary>
         ///设置范围样式样式
@@ -129,9 +129,9 @@ namespace TorsaRen.ExcelImportExport.ByAspose
         /// <param name="EndY"></param>
         public void LockRange(int StartX, int StartY, int EndX, int EndY)
         {
-            // The third and fourth arguments are counts, so LockRange(1, 2, 3, 4) covers rows 1 to
-            // 3 and columns 2 to 5.
-            Range HeaderRange = WorkSheet.Cells.CreateRange(StartX, StartY, EndX, EndY);
+            // The third and fourth arguments are inclusive end positions, so LockRange(1, 2, 3, 4)
+            // covers rows 1 to 3 and columns 2 to 4.
+            Range HeaderRange = WorkSheet.Cells.CreateRange(StartX, StartY, EndX - StartX + 1, EndY - StartY + 1);
             // Using the first cell's style keeps its other properties while only Locked is marked
             // in the flag.
             Aspose.Cells.Style style = WorkSheet.Cells[StartX, StartY].GetStyle();
@@ -163,10 +163,9 @@ namespace TorsaRen.ExcelImportExport.ByAspose
             Validation validation = WorkSheet.Validations[validationIndex];
             validation.Type = ValidationType.WholeNumber;//设置非法数据的条件
             validation.Operator = OperatorType.Between;
-            // The range bounds go into Formula1 and Formula2 as strings, with single quotes around
-            // them.
-            validation.Formula1 = "'" + MinNum + "'";//条件1
-            validation.Formula2 = "'" + MaxNum + "'"; //条件2
+            // The range bounds go into Formula1 and Formula2 as strings.
+            validation.Formula1 = MinNum.ToString();//条件1
+            validation.Formula2 = MaxNum.ToString(); //条件2
             validation.ErrorTitle = "系统提示";
             validation.ErrorMessage = "请输入整型";
             var column = WorkSheet.Cells.Columns[ColumnIndex];
