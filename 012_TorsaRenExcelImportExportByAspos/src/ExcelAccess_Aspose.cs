@@ -122,12 +122,17 @@ namespace TorsaRen.ExcelImportExport.ByAspose
                 string sheetName = (sheetInfo == null) ? t.Name : sheetInfo.Name;
 
                 KeyText<DataTable> table = TryLoadExcelData(fileName, stream, sheetName);
-                // A type whose sheet fails to load gets no entry, so dataList can be shorter than
-                // temples and its positions need not match.
+                // A type whose sheet fails to load gets a null entry, so dataList keeps the positions
+                // of temples, and the load error is added to the message.
                 if (table.Key != null)
                 {
                     IList list = ExcelDataMap.ImportData_Sheet(table.Key, t, excelColumnMng, ref message);
                     dataList.Add(list);
+                }
+                else
+                {
+                    dataList.Add(null);
+                    message += (string.IsNullOrEmpty(message) ? "" : Environment.NewLine) + sheetName + ": " + table.Text;
                 }
             }
             return new KeyText<IList<IList>>(dataList, message);
