@@ -260,8 +260,10 @@ namespace TorsaRen.ExcelImportExport.ByAspose
                 var attr = clmPropertyMap.ColumnInfo as ExcelColumnBooleanAttribute;
                 bool isNull1 = string.IsNullOrEmpty(attr.TrueString);
                 bool isNull2 = string.IsNullOrEmpty(attr.FalseString);
-                // With a Boolean column attribute, value must be a boxed bool; a null value makes
-                // this cast throw.
+                // With a Boolean column attribute, a non-null value must be a boxed bool; a null
+                // value is written as an empty cell.
+                if (value == null)
+                    return null;
                 bool boolValue = (bool)value;
                 // If both strings are empty, the raw bool is written. Otherwise the matching
                 // string is written, even when only the other one was set and this one is empty.
@@ -384,7 +386,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
             HashSet<string> tableNames = new HashSet<string>();
             foreach (Type type in temples)
             {
-                string sheetName = this.ExcelColumnMng.GetSheetName(type);
+                string sheetName = this.ExcelColumnMng.GetSheetName(type).SafeSubstring(0, 31);
                 // A repeated name aborts the whole template before anything is saved. The HashSet
                 // comparison is case-sensitive.
                 if (tableNames.Contains(sheetName))
