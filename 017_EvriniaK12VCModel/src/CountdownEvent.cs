@@ -15,7 +15,11 @@ namespace Evrinia.K12VC.Model
 
         public void AddCount()
         {
-            lock (locker) Count++;
+            lock (locker)
+            {
+                Count++;
+                if (Count > 0) CallEvent.Reset();
+            }
         }
 
         /// <summary>
