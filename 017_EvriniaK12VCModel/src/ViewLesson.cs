@@ -67,12 +67,14 @@ namespace Evrinia.K12VC.Model
                 if (this.Value.Teacher1Id > 0)
                 {// 1个教师
                     EnVCTeacher teacher = baseDataView.TryGetTeacher(this.Value.Teacher1Id);
-                    this.TeacherNames = teacher.Name;
+                    if (teacher != null)
+                        this.TeacherNames = teacher.Name;
                 }
                 if (this.Value.Classroom1Id > 0)
                 {// 1个场所
                     EnVCClassroom classroom = baseDataView.TryGetClassroom(this.Value.Classroom1Id);
-                    this.ClassroomNames = classroom.Name;
+                    if (classroom != null)
+                        this.ClassroomNames = classroom.Name;
                 }
             }
             else
@@ -88,6 +90,8 @@ namespace Evrinia.K12VC.Model
                     foreach (long xId in this.Value.EachSubjectId())
                     {
                         var subject = baseDataView.TryGetSubject(xId);
+                        if (subject == null)
+                            continue;
                         list1.Add(subject.Name);
                         list2.Add(String.IsNullOrEmpty(subject.ShortName)
                             ? subject.Name
@@ -111,6 +115,8 @@ namespace Evrinia.K12VC.Model
                     foreach (long xId in this.Value.EachSquadId())
                     {
                         var squad = baseDataView.TryGetSquad(xId);
+                        if (squad == null)
+                            continue;
                         list1.Add(squad.Name);
                         list2.Add(String.IsNullOrEmpty(squad.ShortName)
                             ? squad.Name
@@ -127,7 +133,9 @@ namespace Evrinia.K12VC.Model
                     List<String> list1 = new List<string>();
                     foreach (long xId in this.Value.EachTeacherId())
                     {
-                        list1.Add(baseDataView.TryGetTeacher(xId).Name);
+                        EnVCTeacher teacher = baseDataView.TryGetTeacher(xId);
+                        if (teacher != null)
+                            list1.Add(teacher.Name);
                     }
                     this.TeacherNames = ExString.Combination<String>(ViewLesson.SplitOfSection, list1);
                 }
@@ -138,7 +146,9 @@ namespace Evrinia.K12VC.Model
                     List<String> list1 = new List<string>();
                     foreach (long xId in this.Value.EachClassroomId())
                     {
-                        list1.Add(baseDataView.TryGetClassroom(xId).Name);
+                        EnVCClassroom classroom = baseDataView.TryGetClassroom(xId);
+                        if (classroom != null)
+                            list1.Add(classroom.Name);
                     }
                     this.ClassroomNames = ExString.Combination<String>(ViewLesson.SplitOfSection, list1);
                 }

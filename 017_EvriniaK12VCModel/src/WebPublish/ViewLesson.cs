@@ -71,7 +71,7 @@ namespace Evrinia.K12VC.Model.WebPublish
                 CombinedKindText = Value.GradeLessonId == 0L ? "班级特殊课" : "年级统一课";
 
                 // A missing subject or class leaves the name columns null here. The combined
-                // branch below instead dereferences the lookup result directly.
+                // branch below leaves missing ones out of its lists.
                 subject = baseDataView.TryGetSubject(Value.Subject1Id);
                 if (subject != null)
                 {
@@ -112,6 +112,7 @@ namespace Evrinia.K12VC.Model.WebPublish
                 foreach (var subjectId in Value.EachSubjectId())
                 {
                     subject = baseDataView.TryGetSubject(subjectId);
+                    if (subject == null) continue;
                     subjects.Add(subject.Name);
                     subjectShortNames.Add(string.IsNullOrEmpty(subject.ShortName) ? subject.Name : subject.ShortName);
                     // The first subject with a non-empty Sequence wins, so sorting follows that
@@ -127,6 +128,7 @@ namespace Evrinia.K12VC.Model.WebPublish
                 foreach (var squadId in Value.EachSquadId())
                 {
                     squad = baseDataView.TryGetSquad(squadId);
+                    if (squad == null) continue;
                     squads.Add(squad.Name);
                     squadShortNames.Add(string.IsNullOrEmpty(squad.ShortName) ? squad.Name : squad.ShortName);
                 }
@@ -135,12 +137,14 @@ namespace Evrinia.K12VC.Model.WebPublish
 
                 var teachers = new List<string>();
                 foreach (var teacherId in Value.EachTeacherId())
-                    teachers.Add(baseDataView.TryGetTeacher(teacherId).Name);
+                    if (baseDataView.TryGetTeacher(teacherId) != null)
+                        teachers.Add(baseDataView.TryGetTeacher(teacherId).Name);
                 TeacherNames = ExString.Join(SplitOfSection, teachers);
 
                 var classrooms = new List<string>();
                 foreach (var classroomId in Value.EachClassroomId())
-                    classrooms.Add(baseDataView.TryGetClassroom(classroomId).Name);
+                    if (baseDataView.TryGetClassroom(classroomId) != null)
+                        classrooms.Add(baseDataView.TryGetClassroom(classroomId).Name);
                 ClassroomNames = ExString.Join(SplitOfSection, classrooms);
             }
         }
