@@ -92,13 +92,13 @@ namespace Evrinia.K12VC.Model.WebPublish
                 if (Value.Teacher1Id > 0L)
                 {
                     var teacher = baseDataView.TryGetTeacher(Value.Teacher1Id);
-                    TeacherNames = teacher.Name;
+                    TeacherNames = teacher?.Name;
                 }
 
                 if (Value.Classroom1Id > 0L)
                 {
                     var classroom = baseDataView.TryGetClassroom(Value.Classroom1Id);
-                    ClassroomNames = classroom.Name;
+                    ClassroomNames = classroom?.Name;
                 }
             }
             else
