@@ -111,7 +111,7 @@ namespace TorsaRen.Framework.Criterion.WinFormControl
             }
             set
             {
-                if (value == null)
+                if (value == null || value.Compare == GuidCompare.Invalid)
                 {
                     CompareCb.SelectedIndex = -1;
                 }
