@@ -45,6 +45,15 @@ namespace ExcelImportExport.Tests
         public int Count { get; set; }
     }
 
+    [ExcelSheet("值日")]
+    public class Duty
+    {
+        [ExcelColumn(Title = "姓名", Sequence = 1)]
+        public string Name { get; set; }
+        [ExcelColumnBoolean(Title = "住校", Sequence = 2, TrueString = "是", FalseString = "否")]
+        public bool? Boarder { get; set; }
+    }
+
     public class ExcelImportExportTests : IDisposable
     {
         // One manager for all tests: ExcelColumnMngImpl caches the map per type, whatever providers built it.
@@ -143,6 +152,24 @@ namespace ExcelImportExport.Tests
                 Assert.Equal(new object[] { "20240001234", "数学", "2024-06-07 09:00" }, back.Rows[0].ItemArray);
                 Assert.Equal(new object[] { "20240001235", DBNull.Value, DBNull.Value }, back.Rows[1].ItemArray);
             }
+        }
+
+        [Fact]
+        public void ArrayToExcelStream_IsInTheAskedFormat()
+        {
+            var data = new[,] { { "姓名" }, { "王五" } };
+            foreach (var stream in new[] { new BindToExcelImpl().ArrayToExcel(data, FileFormat.Xlsx, "学生"), new DataTableExcelConvertImpl_Aspose().ArrayToExcel(data, FileFormat.Xlsx, "学生") })
+                Assert.Equal("PK", System.Text.Encoding.ASCII.GetString(stream.ToArray(), 0, 2));
+        }
+
+        [Fact]
+        public void BooleanColumns_UnsetValueExportsEmpty_BlankCellImportsFalse()
+        {
+            var file = FilePath("b.xls");
+            Assert.True(Impl.ExportPlane(file, new List<Duty> { new Duty { Name = "王五" } }).Key);
+            Assert.Equal(DBNull.Value, new ExcelAccess_Aspose().TryLoadExcelData(file, "值日").Key.Rows[0]["住校"]);
+            Assert.False(ExcelDataMap.GetBooleanValue(" ", new ExcelColumnBooleanAttribute()));
+            Assert.True(ExcelDataMap.GetBooleanValue("Y", new ExcelColumnBooleanAttribute()));
         }
 
         [Fact]

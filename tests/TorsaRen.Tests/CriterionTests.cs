@@ -150,6 +150,27 @@ namespace TorsaRen.Tests
         }
 
         [Fact]
+        public void BuildSqlWhere_MultiattributeNamesAfterACommaAndSpaceAreMapped()
+        {
+            var d = new Dialect(DbKind.MicrosoftSqlServer, "@");
+            var paras = new List<Tuple<string, object, DbType?>>();
+            Assert.Equal("(FAge = @P0 or FRemark = @P1)", new WhereNodeIntMultiattribute("Age, Remark", 5).GetSqlWhere(d, Map, paras));
+            Assert.Equal("(FAge = @P2 or FRemark = @P3)", new WhereNodeIntContains("Age, Remark", 5).GetSqlWhere(d, Map, paras));
+            Assert.Equal("(FName = @P4 or FRemark = @P5)", new WhereNodeGuidMultiattribute("Name, Remark", Guid.Empty).GetSqlWhere(d, Map, paras));
+        }
+
+        [Fact]
+        public void WhereCtlComboBox_NothingSelectedAssignedBack_StaysNoFilter()
+        {
+            var ints = new WhereCtlIntComboBox { BindProperty = "Age" };
+            ints.Value = ints.Value;
+            Assert.Null(ints.GetRemWhereNode());
+            var guids = new WhereCtlGuidComboBox { BindProperty = "Name" };
+            guids.Value = guids.Value;
+            Assert.Null(guids.GetRemWhereNode());
+        }
+
+        [Fact]
         public void WhereEdit_QueryRaisesEditorValuesAsWhereList()
         {
             using (var form = new Form())

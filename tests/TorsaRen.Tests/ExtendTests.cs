@@ -84,6 +84,16 @@ namespace TorsaRen.Tests
         // .NET 2.0 style sets
 
         [Fact]
+        public void ListDictionary_PairWithAnotherValue_IsNeitherContainedNorRemoved()
+        {
+            ICollection<KeyValuePair<string, int>> dict = new ListDictionary<string, int> { { "a", 1 } };
+            Assert.False(dict.Contains(new KeyValuePair<string, int>("a", 2)));
+            Assert.False(dict.Remove(new KeyValuePair<string, int>("a", 2)));
+            Assert.True(dict.Remove(new KeyValuePair<string, int>("a", 1)));
+            Assert.Empty(dict);
+        }
+
+        [Fact]
         public void Sets_AddContainsUnionElementEquals()
         {
             var sets = new ISet20<int>[] { new HashSet20<int>(), new SortedSet20<int>(), new RBTreeSet20<int>() };

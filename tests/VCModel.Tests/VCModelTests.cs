@@ -229,6 +229,29 @@ namespace VCModel.Tests
             latch.WaitOne(5000);
             Assert.True(signalled);
             Assert.True(watch.ElapsedMilliseconds < 4000);
+            // Work added after the count reached zero makes WaitOne wait again.
+            latch.AddCount();
+            watch.Restart();
+            latch.WaitOne(300);
+            Assert.True(watch.ElapsedMilliseconds >= 250);
+        }
+
+        [Fact]
+        public void Rules_IdsMissingFromBaseData_AreLeftOutOfTheViews()
+        {
+            var r = new MemSlnReader();
+            r.Rooms.Add(new EnVCClassroom { AutoId = 42, AreaId = 99, Name = "旧室", Sequence = "2" });
+            var c = Snapshot(r);
+            var bd = new DataProviderBaseData(c.BaseData, false);
+            Assert.Equal(new long[] { 42, 41 }, bd.ListClassroom().Select(x => x.AutoId));
+            var lesson = c.Lesson.LessonList[0];
+            lesson.Teacher1Id = 999;
+            lesson.Classroom1Id = 998;
+            Assert.Null(new ViewLesson(bd, lesson).TeacherNames);
+            Assert.Null(new WP.ViewLesson(bd, lesson).ClassroomNames);
+            lesson.CombinedKind = LessonCombinedKind.Selective;
+            Assert.Equal("数学", new ViewLesson(bd, lesson).SubjectNames);
+            Assert.Equal("初一(1)班", new WP.ViewLesson(bd, lesson).SquadNames);
         }
 
         [Fact]
