@@ -9,7 +9,7 @@ namespace VCModel.Tests
     public class JWTests
     {
         [Fact]
-        public void J16_DcFBData_Sort_RepeatedStudent_OrdersValues()
+        public void DcFBData_Sort_RepeatedStudent_OrdersValues()
         {
             Guid a = Guid.NewGuid(), b = Guid.NewGuid(), sex = Guid.NewGuid();
             var d = new DcFBData

@@ -7,7 +7,7 @@ namespace VCModel.Tests
     public class PublishUrlTests
     {
         [Fact]
-        public void J13_PublishUrl_CarriesSiteIdAndHashedPassword()
+        public void PublishUrl_CarriesSiteIdAndHashedPassword()
         {
             var site = new EnVCSolutionPublishSite { AutoId = 7, PasswordByBrowse = "secret" };
             Assert.EndsWith("?Id=7", K12VCTSWebSite.GetPublishSiteUrl(site, false));

@@ -18,7 +18,7 @@ namespace VCModel.Tests
         static DataContainerSln_Publish Snapshot(MemSlnReader r = null) { return new DataContainerSln_Publish(r ?? new MemSlnReader()); }
 
         [Fact]
-        public void J1_Snapshot_LoadsSolutionFromReader_AndClonesDeep()
+        public void Snapshot_LoadsSolutionFromReader_AndClonesDeep()
         {
             var c = Snapshot();
             Assert.Equal("一中", c.CustomerName);
@@ -37,7 +37,7 @@ namespace VCModel.Tests
         }
 
         [Fact]
-        public void J2_BaseDataLookup_ByIdAndName_SortedAndNamesFilled()
+        public void BaseDataLookup_ByIdAndName_SortedAndNamesFilled()
         {
             var p = new DataProviderBaseData(Snapshot().BaseData, true);
             Assert.Equal(new long[] { 12, 11 }, p.ListSquad().Select(x => x.AutoId));   // grade seq, then own seq
@@ -52,7 +52,7 @@ namespace VCModel.Tests
         }
 
         [Fact]
-        public void J3_LessonIndex_PerEntity_Managers_Meetings()
+        public void LessonIndex_PerEntity_Managers_Meetings()
         {
             var p = new DataProviderLesson(Snapshot().Lesson, true);
             Assert.Equal(101, p.ListLessonByEntity(Idf<EnVCClassroom>(41)).Single().AutoId);
@@ -63,7 +63,7 @@ namespace VCModel.Tests
         }
 
         [Fact]
-        public void J4_RuleIndex_RulesGroupsAndDoubleStartTimes()
+        public void RuleIndex_RulesGroupsAndDoubleStartTimes()
         {
             var r = new MemSlnReader();
             var p = new DataProviderRlnAndRule(Snapshot(r).RlnAndRule, true);
@@ -79,7 +79,7 @@ namespace VCModel.Tests
         }
 
         [Fact]
-        public void J5_Timetables_PerSquadTeacherRoom()
+        public void Timetables_PerSquadTeacherRoom()
         {
             var v = new ViewDataProviderSln(Snapshot(), "\n");
             var s11 = v.ScheduleList_Squad.Single(x => x.Entity.AutoId == 11).Schedule;
@@ -97,7 +97,7 @@ namespace VCModel.Tests
         }
 
         [Fact]
-        public void J5_WebPublishTimetables_AddMeetingsRemarksAndHomeroomGroup()
+        public void WebPublishTimetables_AddMeetingsRemarksAndHomeroomGroup()
         {
             var v = new WP.ViewDataProviderSln(Snapshot(), "\n");
             var t31 = v.ScheduleList_Teacher.Single(x => x.Entity.AutoId == 31).Schedule;
@@ -109,7 +109,7 @@ namespace VCModel.Tests
         }
 
         [Fact]
-        public void J6_CellText_FollowsViewConfig()
+        public void CellText_FollowsViewConfig()
         {
             var c = Snapshot();
             var bd = new DataProviderBaseData(c.BaseData, false);
@@ -129,7 +129,7 @@ namespace VCModel.Tests
         }
 
         [Fact]
-        public void J7_ViewSettings_RoundTripThroughSolutionConfig()
+        public void ViewSettings_RoundTripThroughSolutionConfig()
         {
             var store = new SolutionCfgReader(new MemSlnReader());
             var mng = new SolutionViewCfgMng(store);
@@ -152,7 +152,7 @@ namespace VCModel.Tests
         }
 
         [Fact]
-        public void J8_UserPreferences_SavedAndReadThroughConfig()
+        public void UserPreferences_SavedAndReadThroughConfig()
         {
             var config = new ConfigImpl_Memory();
             var colors = new UserColorConfig(config);
@@ -165,7 +165,7 @@ namespace VCModel.Tests
         }
 
         [Fact]
-        public void J9_ActTimeCodec_ParsesAndFormats()
+        public void ActTimeCodec_ParsesAndFormats()
         {
             var acts = ActTimesString.BuildActList("101:2;;205");
             Assert.Equal(new[] { 101, 205 }, acts.Select(x => x.Time.Value));
@@ -176,7 +176,7 @@ namespace VCModel.Tests
         }
 
         [Fact]
-        public void J10_LessonSlots_PackUnpackAndEntities()
+        public void LessonSlots_PackUnpackAndEntities()
         {
             var l = new EnVCLesson { Squad1Id = 5, Squad3Id = 9, Subject1Id = 21 };
             Assert.Equal(new long[] { 5, 9 }, l.ExSquadIdList);
@@ -189,7 +189,7 @@ namespace VCModel.Tests
         }
 
         [Fact]
-        public void J11_NameLists_JoinAndSplit()
+        public void NameLists_JoinAndSplit()
         {
             var sq = Enumerable.Range(1, 4).Select(i => new EnVCSquad { Name = "班" + i }).ToList();
             Assert.Equal("班1, 班2, 班3,...等(4)", EntityNameJoinAndSplit.GetBaseDataNameList(sq));
@@ -199,7 +199,7 @@ namespace VCModel.Tests
         }
 
         [Fact]
-        public void J12_SessionHelpers_ParamsAndAuthority()
+        public void SessionHelpers_ParamsAndAuthority()
         {
             var login = new WSLoginResult();
             login.SetParaValue("Token", "a");
@@ -218,7 +218,7 @@ namespace VCModel.Tests
         }
 
         [Fact]
-        public void J14_CountdownEvent_ReleasesWhenCountReachesZero()
+        public void CountdownEvent_ReleasesWhenCountReachesZero()
         {
             var latch = new Evrinia.K12VC.Model.CountdownEvent();
             latch.Reset(2);
@@ -255,7 +255,7 @@ namespace VCModel.Tests
         }
 
         [Fact]
-        public void J16_DcFBData_Sort_GivesDeterministicOrder()
+        public void DcFBData_Sort_GivesDeterministicOrder()
         {
             Guid a = Guid.NewGuid(), b = Guid.NewGuid(), math = Guid.NewGuid(), sex = Guid.NewGuid();
             var d = new DcFBData
