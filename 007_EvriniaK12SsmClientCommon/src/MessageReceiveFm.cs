@@ -132,24 +132,24 @@ namespace Evrinia.K12Ssm.ClientCommon
 
         private void LoadMessage()
         {
-            WhereList wl = new WhereList(20);
-            wl.Add(new WhereNodeIntMultiattribute("SenderUserId, ReceiverUserId", TargetUser.UserId));
-            IList<EnEMMessage> msgList1 = SsmClientCommon.UserEnv.QueryMessage(wl);
-            WhereList list2 = new WhereList();
-            list2.Add(new WhereNodeInt("SenderUserId", TargetUser.UserId));
-            list2.Add(new WhereNodeBoolean("IsReceived", false));
+            WhereList recentWhere = new WhereList(20);
+            recentWhere.Add(new WhereNodeIntMultiattribute("SenderUserId, ReceiverUserId", TargetUser.UserId));
+            IList<EnEMMessage> recentList = SsmClientCommon.UserEnv.QueryMessage(recentWhere);
+            WhereList unreceivedWhere = new WhereList();
+            unreceivedWhere.Add(new WhereNodeInt("SenderUserId", TargetUser.UserId));
+            unreceivedWhere.Add(new WhereNodeBoolean("IsReceived", false));
             // This second query adds the not-yet-received messages from the target user, in case
             // the first query leaves some of them out.
-            IList<EnEMMessage> list = SsmClientCommon.UserEnv.QueryMessage(list2);
+            IList<EnEMMessage> unreceivedList = SsmClientCommon.UserEnv.QueryMessage(unreceivedWhere);
             SortedDictionary<long, EnEMMessage> dict = new SortedDictionary<long, EnEMMessage>();
-            foreach (EnEMMessage msg in msgList1)
+            foreach (EnEMMessage msg in recentList)
             {
                 if (!dict.ContainsKey(msg.AutoId))
                 {
                     dict.Add(msg.AutoId, msg);
                 }
             }
-            foreach (EnEMMessage msg in list)
+            foreach (EnEMMessage msg in unreceivedList)
             {
                 if (!dict.ContainsKey(msg.AutoId))
                 {
@@ -158,19 +158,17 @@ namespace Evrinia.K12Ssm.ClientCommon
             }
             // Both result sets are merged by AutoId so a message returned by both queries is shown
             // once, then the merged set is ordered by send time for display.
-            this.MessageList = ((SortedDictionary<long, EnEMMessage>.ValueCollection)dict.Values).OrderBy<EnEMMessage, DateTime>(delegate (EnEMMessage x) {
-                return x.TimeOfSend;
-            }).ToList<EnEMMessage>();
-            string str2 = null;
+            this.MessageList = dict.Values.OrderBy(x => x.TimeOfSend).ToList();
+            string text = null;
             foreach (EnEMMessage msg in this.MessageList)
             {
-                str2 = str2 + this.GetMsgText(msg);
+                text = text + this.GetMsgText(msg);
             }
-            this.ContentTb.Text = str2;
+            this.ContentTb.Text = text;
             this.SetContentTbFocusToEnd();
             // Only the unreceived set is marked received, and only after the whole conversation
             // has been put into ContentTb.
-            foreach (EnEMMessage msg in list)
+            foreach (EnEMMessage msg in unreceivedList)
             {
                 SsmClientCommon.UserEnv.ReceiveMessage(msg);
             }
@@ -216,17 +214,13 @@ namespace Evrinia.K12Ssm.ClientCommon
             wl.Add(new WhereNodeInt("SenderUserId", this.TargetUser.UserId));
             wl.Add(new WhereNodeBoolean("IsReceived", false));
             IList<EnEMMessage> msgList = SsmClientCommon.UserEnv.QueryMessage(wl);
-            msgList = msgList.OrderBy<EnEMMessage, DateTime>(delegate (EnEMMessage x) {
-                return x.TimeOfSend;
-            }).ToList<EnEMMessage>();
+            msgList = msgList.OrderBy(x => x.TimeOfSend).ToList();
             // Holds the AutoIds already shown, so calling this again never appends the same
             // message twice. MessageList must already be set by LoadMessage.
-            RBTreeSet20<long> s1 = this.MessageList.ToRBTreeSet<long, EnEMMessage>(delegate (EnEMMessage x) {
-                return x.AutoId;
-            });
+            RBTreeSet20<long> shownIds = this.MessageList.ToRBTreeSet(x => x.AutoId);
             foreach (EnEMMessage m in msgList)
             {
-                if (!s1.Contains(m.AutoId))
+                if (!shownIds.Contains(m.AutoId))
                 {
                     this.ContentTb.AppendText(this.GetMsgText(m));
                     this.MessageList.Add(m);
@@ -269,7 +263,7 @@ namespace Evrinia.K12Ssm.ClientCommon
                 };
                 // A null Key means the send failed and Text carries the reason; the draft stays in
                 // ResponseTb so it can be resent.
-                if ((object)(ret = SsmClientCommon.UserEnv.AddMessage(msg)).Key == null)
+                if ((ret = SsmClientCommon.UserEnv.AddMessage(msg)).Key == null)
                 {
                     ExUI.ShowErrInfo("发送消息失败，信息：" + ret.Text);
                 }
