@@ -55,8 +55,7 @@ namespace Evrinia.K12VC.Model
             // changes to AuthorityList are not seen by this check. A null list yields an empty
             // set, so every non-zero permission is denied.
             if (this.AuthoritySet == null) this.AuthoritySet = this.AuthorityList == null ? new TorsaRen.Extend.SortedSet20<int>() : new TorsaRen.Extend.SortedSet20<int>(this.AuthorityList);
-            bool flag = this.AuthoritySet.Contains(authority);
-            return flag;
+            return this.AuthoritySet.Contains(authority);
         }
 
         /// <summary>

@@ -85,15 +85,15 @@ namespace Evrinia.K12VC.Model
 
                 #region 科目展示部分
                 {
-                    List<String> list1 = new List<string>();
-                    List<String> list2 = new List<string>();
+                    List<String> names = new List<string>();
+                    List<String> shortNames = new List<string>();
                     foreach (long xId in this.Value.EachSubjectId())
                     {
                         var subject = baseDataView.TryGetSubject(xId);
                         if (subject == null)
                             continue;
-                        list1.Add(subject.Name);
-                        list2.Add(String.IsNullOrEmpty(subject.ShortName)
+                        names.Add(subject.Name);
+                        shortNames.Add(String.IsNullOrEmpty(subject.ShortName)
                             ? subject.Name
                             : subject.ShortName);
                         // Takes the first non-empty sequence in id order. For example, sequences
@@ -103,54 +103,54 @@ namespace Evrinia.K12VC.Model
                     }
                     // Joined with SplitOfSection; for example, Math and Physics give "Math,
                     // Physics".
-                    this.SubjectNames = ExString.Combination<String>(ViewLesson.SplitOfSection, list1);
-                    this.SubjectShortNames = ExString.Combination<String>(ViewLesson.SplitOfSection, list2);
+                    this.SubjectNames = ExString.Combination<String>(ViewLesson.SplitOfSection, names);
+                    this.SubjectShortNames = ExString.Combination<String>(ViewLesson.SplitOfSection, shortNames);
                 }
                 #endregion
 
                 #region 班级展示部分
                 {
-                    List<String> list1 = new List<string>();
-                    List<String> list2 = new List<string>();
+                    List<String> names = new List<string>();
+                    List<String> shortNames = new List<string>();
                     foreach (long xId in this.Value.EachSquadId())
                     {
                         var squad = baseDataView.TryGetSquad(xId);
                         if (squad == null)
                             continue;
-                        list1.Add(squad.Name);
-                        list2.Add(String.IsNullOrEmpty(squad.ShortName)
+                        names.Add(squad.Name);
+                        shortNames.Add(String.IsNullOrEmpty(squad.ShortName)
                             ? squad.Name
                             : squad.ShortName);
                     }
-                    this.SquadNames = ExString.Combination<String>(ViewLesson.SplitOfSection, list1);
-                    this.SquadShortNames = ExString.Combination<String>(ViewLesson.SplitOfSection, list2);
+                    this.SquadNames = ExString.Combination<String>(ViewLesson.SplitOfSection, names);
+                    this.SquadShortNames = ExString.Combination<String>(ViewLesson.SplitOfSection, shortNames);
                 }
                 #endregion
 
                 #region 教师展示部分
                 {
                     // Teachers and rooms have no short-name list; only the full names are joined.
-                    List<String> list1 = new List<string>();
+                    List<String> names = new List<string>();
                     foreach (long xId in this.Value.EachTeacherId())
                     {
                         EnVCTeacher teacher = baseDataView.TryGetTeacher(xId);
                         if (teacher != null)
-                            list1.Add(teacher.Name);
+                            names.Add(teacher.Name);
                     }
-                    this.TeacherNames = ExString.Combination<String>(ViewLesson.SplitOfSection, list1);
+                    this.TeacherNames = ExString.Combination<String>(ViewLesson.SplitOfSection, names);
                 }
                 #endregion
 
                 #region 场所展示部分
                 {
-                    List<String> list1 = new List<string>();
+                    List<String> names = new List<string>();
                     foreach (long xId in this.Value.EachClassroomId())
                     {
                         EnVCClassroom classroom = baseDataView.TryGetClassroom(xId);
                         if (classroom != null)
-                            list1.Add(classroom.Name);
+                            names.Add(classroom.Name);
                     }
-                    this.ClassroomNames = ExString.Combination<String>(ViewLesson.SplitOfSection, list1);
+                    this.ClassroomNames = ExString.Combination<String>(ViewLesson.SplitOfSection, names);
                 }
                 #endregion
             }
