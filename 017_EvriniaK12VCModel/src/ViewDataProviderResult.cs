@@ -96,13 +96,13 @@ namespace Evrinia.K12VC.Model
             // the classes they manage. Classroom timetables get nothing.
             if (typeof(T) == typeof(EnVCSquad))
             {
-                var tchId = Lesson.TryGetManagerByEntity(new EntityIdf((ISlnEntity)entitySchedule.Entity), null);
+                var tchId = Lesson.TryGetManagerByEntity(new EntityIdf(entitySchedule.Entity), null);
                 if (tchId != null)
                     entitySchedule.ManageInfoList.Add(BaseData.GetEntity(tchId));
             }
             else if (typeof(T) == typeof(EnVCTeacher))
             {
-                var entityIdfList = Lesson.TryGetManagerOfList(new EntityIdf((ISlnEntity)entitySchedule.Entity), null);
+                var entityIdfList = Lesson.TryGetManagerOfList(new EntityIdf(entitySchedule.Entity), null);
                 if (entityIdfList != null && entityIdfList.Count > 0)
                 {
                     IRootEntity entity;
@@ -151,7 +151,7 @@ namespace Evrinia.K12VC.Model
                 }
 
                 // 自定义分组
-                ruleGroupList = RuleGroup.TryGetGroupOfRuleListByEntity(new EntityIdf((ISlnEntity)schedule.Entity));
+                ruleGroupList = RuleGroup.TryGetGroupOfRuleListByEntity(new EntityIdf(schedule.Entity));
                 if (ruleGroupList != null && ruleGroupList.Count > 0)
                     ruleGroupList = ruleGroupList.Where(x => !x.IsInvalidAtSltAndOutput).ToList();
 
@@ -239,7 +239,7 @@ namespace Evrinia.K12VC.Model
                 }
 
                 // 自定义分组
-                ruleGroupList = RuleGroup.TryGetGroupOfRuleListByEntity(new EntityIdf((ISlnEntity)schedule.Entity));
+                ruleGroupList = RuleGroup.TryGetGroupOfRuleListByEntity(new EntityIdf(schedule.Entity));
                 if (ruleGroupList != null && ruleGroupList.Count > 0)
                     ruleGroupList = ruleGroupList.Where(x => !x.IsInvalidAtSltAndOutput).ToList();
 

@@ -556,7 +556,7 @@ namespace TorsaRen.Extend
             double item;
             foreach (double oitem in source)
             {
-                item = (double)oitem;
+                item = oitem;
                 // The first element seeds the maximum through the null test. Later ones replace it
                 // only when strictly greater, so among equal values the first is kept.
                 if (n == null || n < item)
@@ -574,7 +574,7 @@ namespace TorsaRen.Extend
             float item;
             foreach (float oitem in source)
             {
-                item = (float)oitem;
+                item = oitem;
                 if (n == null || n < item)
                     n = item;
             }
@@ -618,15 +618,15 @@ namespace TorsaRen.Extend
             // element. string.Compare orders null before every string. For example, {"b", null,
             // "a"} gives "b". An empty source returns null instead of throwing.
             string s = null;
-            bool falg = false;
+            bool hasValue = false;
             foreach (string item in source)
             {
                 // The comparison uses string.Compare with the current culture, so the result can
                 // differ between machines with different culture settings.
-                if (!falg || string.Compare(s, item) < 0)
+                if (!hasValue || string.Compare(s, item) < 0)
                 {
                     s = item;
-                    falg = true;
+                    hasValue = true;
                 }
             }
             return s;
@@ -716,14 +716,14 @@ namespace TorsaRen.Extend
             // As in Max(IEnumerable<string>), null selector results take part and sort lowest. An
             // empty source returns null.
             string n = null, item;
-            bool falg = false;
+            bool hasValue = false;
             foreach (TSource oitem in source)
             {
                 item = selector(oitem);
-                if (!falg || string.Compare(n, item) < 0)
+                if (!hasValue || string.Compare(n, item) < 0)
                 {
                     n = item;
-                    falg = true;
+                    hasValue = true;
                 }
             }
             return n;
@@ -753,7 +753,7 @@ namespace TorsaRen.Extend
             double item;
             foreach (double oitem in source)
             {
-                item = (double)oitem;
+                item = oitem;
                 if (n == null || n > item)
                     n = item;
             }
@@ -769,7 +769,7 @@ namespace TorsaRen.Extend
             float item;
             foreach (float oitem in source)
             {
-                item = (float)oitem;
+                item = oitem;
                 if (n == null || n > item)
                     n = item;
             }
@@ -813,13 +813,13 @@ namespace TorsaRen.Extend
             // minimum. For example, {"b", null, "a"} gives null, not "a". An empty source also
             // returns null, so the two cases look the same.
             string s = null;
-            bool falg = false;
+            bool hasValue = false;
             foreach (string item in source)
             {
-                if (!falg || string.Compare(s, item) > 0)
+                if (!hasValue || string.Compare(s, item) > 0)
                 {
                     s = item;
-                    falg = true;
+                    hasValue = true;
                 }
             }
             return s;
@@ -906,14 +906,14 @@ namespace TorsaRen.Extend
         {
             // A null selector result always wins the minimum, as in Min(IEnumerable<string>).
             string n = null, item;
-            bool falg = false;
+            bool hasValue = false;
             foreach (TSource oitem in source)
             {
                 item = selector(oitem);
-                if (!falg || string.Compare(n, item) > 0)
+                if (!hasValue || string.Compare(n, item) > 0)
                 {
                     n = item;
-                    falg = true;
+                    hasValue = true;
                 }
             }
             return n;

@@ -39,24 +39,24 @@ namespace TorsaRen.ExtendMath
             }
 
             double value;
-            double num;
-            double num2;
-            double num3;
-            bool flag;
+            double v1;
+            double v2;
+            double radiusSq;
+            bool outsideUnitCircle;
 
             do
             {
-                num = 2.0 * random1.NextDouble() - 1.0;
-                num2 = 2.0 * random2.NextDouble() - 1.0;
-                num3 = num * num + num2 * num2;
+                v1 = 2.0 * random1.NextDouble() - 1.0;
+                v2 = 2.0 * random2.NextDouble() - 1.0;
+                radiusSq = v1 * v1 + v2 * v2;
                 // Rejects points outside the unit circle and the origin, since Log(0) and division
                 // by zero would give infinity or NaN.
-                flag = num3 >= 1.0 || num3 == 0.0;
-            } while (flag);
-            value = Math.Sqrt(-2.0 * Math.Log(num3) / num3);
-            gset = num * value;
+                outsideUnitCircle = radiusSq >= 1.0 || radiusSq == 0.0;
+            } while (outsideUnitCircle);
+            value = Math.Sqrt(-2.0 * Math.Log(radiusSq) / radiusSq);
+            gset = v1 * value;
             iset = true;
-            return num2 * value;
+            return v2 * value;
         }
 
         public double NextDouble()
@@ -68,10 +68,10 @@ namespace TorsaRen.ExtendMath
             }
             this.iset = true;
             // NextDouble can return 0.0, and Log(0) then yields an infinite result.
-            double num = this.random1.NextDouble();
-            double num2 = this.random2.NextDouble();
-            this.gset = Math.Sqrt(-2.0 * Math.Log(num)) * Math.Cos(6.2831853071795862 * num2);
-            return Math.Sqrt(-2.0 * Math.Log(num2)) * Math.Sin(6.2831853071795862 * num);
+            double u1 = this.random1.NextDouble();
+            double u2 = this.random2.NextDouble();
+            this.gset = Math.Sqrt(-2.0 * Math.Log(u1)) * Math.Cos(2 * Math.PI * u2);
+            return Math.Sqrt(-2.0 * Math.Log(u2)) * Math.Sin(2 * Math.PI * u1);
         }
 
         public int Next(int minValue, int maxValue)

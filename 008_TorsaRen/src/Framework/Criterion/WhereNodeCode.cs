@@ -101,7 +101,7 @@ namespace TorsaRen.Framework.Criterion
             {
                 // A null or empty value disables the node even with a valid operator, so an empty
                 // code never becomes a comparison against ''.
-                return (int)this.Compare > 0 && !string.IsNullOrEmpty(this.CompareValue);
+                return this.Compare > 0 && !string.IsNullOrEmpty(this.CompareValue);
             }
         }
 
@@ -233,7 +233,7 @@ namespace TorsaRen.Framework.Criterion
                 // Unlike the string node, any value including 0 is accepted, so only the operator
                 // decides. A default-constructed node is still disabled because Compare is
                 // Invalid.
-                return (int)this.Compare > 0;
+                return this.Compare > 0;
             }
         }
 
@@ -399,7 +399,7 @@ namespace TorsaRen.Framework.Criterion
         {
             get
             {
-                return (int)this.Compare > 0 && !string.IsNullOrEmpty(this.CompareValue);
+                return this.Compare > 0 && !string.IsNullOrEmpty(this.CompareValue);
             }
         }
 

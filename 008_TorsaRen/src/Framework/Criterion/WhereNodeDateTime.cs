@@ -57,7 +57,7 @@ namespace TorsaRen.Framework.Criterion
             {
                 // Only comparisons whose enum value is above zero are active. The zero value turns
                 // the node off: no SQL is produced and QueryValue accepts everything.
-                return (int)this.Compare > 0 ; ;
+                return this.Compare > 0;
             }
         }
 

@@ -58,7 +58,7 @@ namespace TorsaRen.Framework.Criterion
             {
                 // Enabled only when the comparison enum value is positive. Disabled nodes give no
                 // SQL and accept every value in memory.
-                return (int)this.Compare > 0 ; ;
+                return this.Compare > 0;
             }
         }
 

@@ -110,7 +110,7 @@ namespace TorsaRen.Framework.Criterion
         {
             // The node is active only when the numeric value of Compare is positive. Any other
             // value disables it in ToString, GetSqlWhere and DoQuery.
-            get { return (int)Compare > 0; }
+            get { return Compare > 0; }
         }
 
         /// <summary>

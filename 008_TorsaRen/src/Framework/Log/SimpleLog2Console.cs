@@ -29,31 +29,31 @@ namespace TorsaRen.Framework.Log
 		{
 			// Entries are written only when the configured level is at least the entry's level as
 			// an integer; Debug needs the level to reach All.
-			if((int)Level < (int)LogLevel.All) return;
+			if(Level < LogLevel.All) return;
 			Console.WriteLine(GetLogItemHead(LogLevel.All) + " " + GetLogItem(message, exception));
 		}
 		/// <summary/>
 		public override void Error(object message, Exception exception)
 		{
-			if((int)Level < (int)LogLevel.Error) return;
+			if(Level < LogLevel.Error) return;
 			Console.WriteLine(GetLogItemHead(LogLevel.Error) + " " + GetLogItem(message, exception));
 		}
 		/// <summary/>
 		public override void Fatal(object message, Exception exception)
 		{
-			if((int)Level < (int)LogLevel.Fatal) return;
+			if(Level < LogLevel.Fatal) return;
 			Console.WriteLine(GetLogItemHead(LogLevel.Fatal) + " " + GetLogItem(message, exception));
 		}
 		/// <summary/>
 		public override void Info(object message, Exception exception)
 		{
-			if((int)Level < (int)LogLevel.Info) return;
+			if(Level < LogLevel.Info) return;
 			Console.WriteLine(GetLogItemHead(LogLevel.Info) + " " + GetLogItem(message, exception));
 		}
 		/// <summary/>
 		public override void Warn(object message, Exception exception)
 		{
-			if((int)Level < (int)LogLevel.Warn) return;
+			if(Level < LogLevel.Warn) return;
 			Console.WriteLine(GetLogItemHead(LogLevel.Warn) + " " + GetLogItem(message, exception));
 		}
 	}

@@ -157,7 +157,7 @@ namespace TorsaRen.Framework.Log
 		{
 			// Levels are compared as integers, so a higher configured level lets through more
 			// detail; Debug entries need the level to reach All.
-			if((int)this.Level < (int)LogLevel.All) return;
+			if(this.Level < LogLevel.All) return;
 			if( ! this.makeReadyFile()) return;
 			this.txt.WriteLine(GetLogItemHead(LogLevel.All) + " " + GetLogItem(message, exception));
 			this.NewLog = true;
@@ -165,7 +165,7 @@ namespace TorsaRen.Framework.Log
 		/// <summary/>
 		public override void Info(object message, Exception exception)
 		{
-			if((int)Level < (int)LogLevel.Info) return;
+			if(Level < LogLevel.Info) return;
 			if( ! this.makeReadyFile()) return;
 			this.txt.WriteLine(GetLogItemHead(LogLevel.Info ) + " " + GetLogItem(message, exception));
 			this.NewLog = true;
@@ -173,7 +173,7 @@ namespace TorsaRen.Framework.Log
 		/// <summary/>
 		public override void Warn(object message, Exception exception)
 		{
-			if((int)Level < (int)LogLevel.Warn) return;
+			if(Level < LogLevel.Warn) return;
 			if( ! this.makeReadyFile()) return;
 			this.txt.WriteLine(GetLogItemHead(LogLevel.Warn ) + " " + GetLogItem(message, exception));
 			this.NewLog = true;
@@ -181,7 +181,7 @@ namespace TorsaRen.Framework.Log
 		/// <summary/>
 		public override void Error(object message, Exception exception)
 		{
-			if((int)Level < (int)LogLevel.Error) return;
+			if(Level < LogLevel.Error) return;
 			if( ! this.makeReadyFile()) return;
 			this.txt.WriteLine(GetLogItemHead(LogLevel.Error) + " " + GetLogItem(message, exception));
 			this.NewLog = true;
@@ -189,7 +189,7 @@ namespace TorsaRen.Framework.Log
 		/// <summary/>
 		public override void Fatal(Object message, Exception exception)
 		{
-			if((int)Level < (int)LogLevel.Fatal) return;
+			if(Level < LogLevel.Fatal) return;
 			if( ! this.makeReadyFile()) return;
 			this.txt.WriteLine(GetLogItemHead(LogLevel.Fatal) + " " + GetLogItem(message, exception));
 			this.NewLog = true;
