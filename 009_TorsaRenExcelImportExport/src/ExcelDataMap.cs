@@ -40,9 +40,9 @@ namespace TorsaRen.ExcelImportExport
 
             for (int i = 0; i < table.Rows.Count; i++)
             {
-                var type2 = Activator.CreateInstance(type);
-                LoadPropertyValues(type2, table.Rows[i], clmPropertyMapList);
-                method_Add.Invoke(result, new object[] { type2 });
+                var entity = Activator.CreateInstance(type);
+                LoadPropertyValues(entity, table.Rows[i], clmPropertyMapList);
+                method_Add.Invoke(result, new object[] { entity });
             }
 
             return result;
@@ -107,14 +107,14 @@ namespace TorsaRen.ExcelImportExport
                 if (clmPropertyMap.ColumnInfo is ExcelColumnBooleanAttribute)
                 {
                     var att = clmPropertyMap.ColumnInfo as ExcelColumnBooleanAttribute;
-                    var value2 = GetBooleanValue(value, att);
-                    clmPropertyMap.PropertyInfo.SetValue(t, value2, null);
+                    var boolValue = GetBooleanValue(value, att);
+                    clmPropertyMap.PropertyInfo.SetValue(t, boolValue, null);
                 }
                 else
                 {
                     // "1" counts as true, as does anything TryToBoolean accepts.
-                    var value2 = (value != null && value.ToString() == "1") || ExConvert.TryToBoolean(value, false);
-                    clmPropertyMap.PropertyInfo.SetValue(t, value2, null);
+                    var boolValue = (value != null && value.ToString() == "1") || ExConvert.TryToBoolean(value, false);
+                    clmPropertyMap.PropertyInfo.SetValue(t, boolValue, null);
                 }
             }
             else

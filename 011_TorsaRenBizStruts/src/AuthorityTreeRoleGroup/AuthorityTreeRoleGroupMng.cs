@@ -35,20 +35,20 @@ namespace TorsaRen.BizStruts.AuthorityTreeRoleGroup
         {
             System.Diagnostics.Debug.Assert(roleGroupDict != null);
 
-            foreach (FieldInfo fileInfo in type.GetFields(BindingFlags.Public | BindingFlags.Static))
+            foreach (FieldInfo fieldInfo in type.GetFields(BindingFlags.Public | BindingFlags.Static))
             {
                 // Only int, short and Int64 fields count as authority ids; fields of other types
                 // are skipped.
-                if (fileInfo.FieldType == typeof(int) || fileInfo.FieldType==typeof(short) || fileInfo.FieldType == typeof(Int64))
+                if (fieldInfo.FieldType == typeof(int) || fieldInfo.FieldType==typeof(short) || fieldInfo.FieldType == typeof(Int64))
                 {
                     // An Int64 value outside the int range makes Convert.ToInt32 throw an
                     // OverflowException.
-                    int value = Convert.ToInt32(fileInfo.GetValue(null));
+                    int value = Convert.ToInt32(fieldInfo.GetValue(null));
                     // Zero is reserved and rejected.
                     if (value == 0)
                         throw new Exception("Id不可以为0");
 
-                    IList<string> roleGroup = GetRoleGroupAttribute(fileInfo);
+                    IList<string> roleGroup = GetRoleGroupAttribute(fieldInfo);
                     // Ids must be unique across the whole tree, nested classes included; the first
                     // repeat stops loading.
                     if (roleGroupDict.ContainsKey(value))
@@ -84,10 +84,10 @@ namespace TorsaRen.BizStruts.AuthorityTreeRoleGroup
             return list;
         }
 
-        private static IList<string> GetRoleGroupAttribute(FieldInfo fileInfo)
+        private static IList<string> GetRoleGroupAttribute(FieldInfo fieldInfo)
         {
             IList<string> list = new List<string>();
-            foreach (Attribute attribute in fileInfo.GetCustomAttributes(false))
+            foreach (Attribute attribute in fieldInfo.GetCustomAttributes(false))
             {
                 if (attribute is RoleGroupAttribute)
                     list.Add((attribute as RoleGroupAttribute).RoleGroupName);

@@ -278,19 +278,19 @@ namespace Evrinia.K12VC.Model.WebPublish
             SortedDictionary<Int64, GroupSchedule<EnVCSquad>> groupScheduleDict = new SortedDictionary<long, GroupSchedule<EnVCSquad>>();
             foreach (var schduleItem in ScheduleList_Squad)
             {
-                var garde = schduleItem.Entity.GradeId > 0 ? this.BaseData.TryGetGrade(schduleItem.Entity.GradeId) : null;
-                if (garde != null)
+                var grade = schduleItem.Entity.GradeId > 0 ? this.BaseData.TryGetGrade(schduleItem.Entity.GradeId) : null;
+                if (grade != null)
                 {
                     // The key is the negated grade id, so grade groups keep their own key range
                     // apart from rule-group ids and from the fallback key 0. The synthetic group
                     // carries the same negative AutoId, and the final ordering relies on that
                     // sign.
-                    if (groupScheduleDict.ContainsKey(-garde.AutoId))
-                        groupScheduleDict[-garde.AutoId].MemberList.Add(schduleItem);
+                    if (groupScheduleDict.ContainsKey(-grade.AutoId))
+                        groupScheduleDict[-grade.AutoId].MemberList.Add(schduleItem);
                     else
-                        groupScheduleDict.Add(-garde.AutoId, new GroupSchedule<EnVCSquad>
+                        groupScheduleDict.Add(-grade.AutoId, new GroupSchedule<EnVCSquad>
                         {
-                            GroupEntity = new EnVCGroupOfRule() { MemberTypeName = typeof(EnVCSquad).Name , Name = garde.Name , Sequence = garde.Sequence ,AutoId = -garde.AutoId },
+                            GroupEntity = new EnVCGroupOfRule() { MemberTypeName = typeof(EnVCSquad).Name , Name = grade.Name , Sequence = grade.Sequence ,AutoId = -grade.AutoId },
                             MemberList = new List<EntitySchedule<EnVCSquad>> { schduleItem }
                         });
                 }
@@ -303,7 +303,7 @@ namespace Evrinia.K12VC.Model.WebPublish
                     // A squad goes to the fallback group only when it has neither a grade nor any
                     // rule group that is still valid. A graded squad with no rule group appears
                     // under its grade alone.
-                    if (garde == null)
+                    if (grade == null)
                     {
                         if (groupScheduleDict.ContainsKey(0))
                             groupScheduleDict[0].MemberList.Add(schduleItem);

@@ -55,7 +55,7 @@ namespace TorsaRen.Framework.Criterion
         {
             // Only positive comparison values count as chosen. A node from the parameterless
             // constructor keeps the zero default and stays disabled.
-            get { return ((int)Compare) > 0; }
+            get { return Compare > 0; }
         }
 
         public override string ToString()

@@ -135,7 +135,7 @@ namespace TorsaRen.Framework.Criterion.WinFormControl
                     }
                     // Only 0 to 10 are applied, matching the 11 items in CompareByNowCb; other
                     // values leave the current selection as it is.
-                    if ((int)value.CompareByNow >= 0 && (int)value.CompareByNow <= 10)
+                    if (value.CompareByNow >= DateCompareByNow.Today && value.CompareByNow <= DateCompareByNow.ForAYear)
                         CompareByNowCb.SelectedIndex = (int)value.CompareByNow;
                     // Equal and UnEqual carry their date in CompareValue, so it is copied into
                     // CompareValueLow before LowDtp is filled. This writes to the node that was
