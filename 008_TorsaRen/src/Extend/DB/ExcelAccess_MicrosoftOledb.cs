@@ -60,13 +60,13 @@ namespace TorsaRen.Extend.DB
     /// Excel数据访问增强真实类，主要方法列表如下：
     /// 
     ///     使用Ace（适用于office2007或office12以上）：
-    ///         ListExcelSheets_Ace -- 通过Microsoft.Ace.Oledb.12.0 ODBC驱动来获取Excel文件的Sheets
-    ///         LoadExcelData_Ace （适用于office2007或office12以上）-- 通过Microsoft.Ace.Oledb.12.0 ODBC驱动来获取Excel文件的数据
+    ///         ListExcelSheets_Ace -- 通过Microsoft.Ace.Oledb.12.0 OLE DB 提供程序来获取Excel文件的Sheets
+    ///         LoadExcelData_Ace （适用于office2007或office12以上）-- 通过Microsoft.Ace.Oledb.12.0 OLE DB 提供程序来获取Excel文件的数据
     ///         
     ///         
     ///     使用Jet（适用于office2003或office2007以下）：
-    ///         ListExcelSheets_Jet -- 通过Microsoft.Jet.Oledb.4.0 ODBC驱动来获取Excel文件的Sheets
-    ///         LoadExcelData_Jet -- 通过Microsoft.Jet.Oledb.4.0 ODBC驱动来获取Excel文件的数据
+    ///         ListExcelSheets_Jet -- 通过Microsoft.Jet.Oledb.4.0 OLE DB 提供程序来获取Excel文件的Sheets
+    ///         LoadExcelData_Jet -- 通过Microsoft.Jet.Oledb.4.0 OLE DB 提供程序来获取Excel文件的数据
     ///         
     /// 注意：
     ///     Ace模式方式需要在本机上安装了AccessDatabaseEngine_X64.exe；
@@ -195,11 +195,11 @@ namespace TorsaRen.Extend.DB
 
         #endregion
 
-        #region 微软Office2003提供的 Microsoft.Jet.Oledb.4.0 ODBC驱动
+        #region 微软Office2003提供的 Microsoft.Jet.Oledb.4.0 OLE DB 提供程序
 
 
         /// <summary>
-        /// 获取Excel文件的Sheets, 通过使用Microsoft.Jet.Oledb.4.0 ODBC驱动
+        /// 获取Excel文件的Sheets, 通过使用Microsoft.Jet.Oledb.4.0 OLE DB 提供程序
         /// </summary>
         /// <param name="xlsFileName"></param>
         /// <returns>Sheets</returns>
@@ -236,7 +236,7 @@ namespace TorsaRen.Extend.DB
         }
 
         /// <summary>
-        /// 加载Excel文件数据，通过使用Microsoft.Jet.Oledb.4.0 ODBC驱动
+        /// 加载Excel文件数据，通过使用Microsoft.Jet.Oledb.4.0 OLE DB 提供程序
         /// </summary>
         /// <param name="xlsFileName">EXCEL文件名--完整路径名</param>
         /// <param name="sheetName">Sheets名</param>

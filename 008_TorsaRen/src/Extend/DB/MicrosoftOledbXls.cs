@@ -7,7 +7,7 @@ using TorsaRen.Framework.ORM;
 namespace TorsaRen.Extend.DB
 {
     /// <summary>
-    /// Micosoft Oledb 访问Xls文件的辅助工具
+    /// Microsoft OLE DB 访问Xls文件的辅助工具
     /// </summary>
     public static class MicrosoftOledbXls
     {
