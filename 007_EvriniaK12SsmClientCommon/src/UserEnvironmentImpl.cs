@@ -160,8 +160,7 @@ namespace Evrinia.K12Ssm.ClientCommon
         public IWhereRem UserWhereRem { get; private set; }
         public DtOtherCustomerInfo GetOtherCustomerInfo(string customerName)
         {
-            DtOtherCustomerInfo data = SsmClientCommon.WSAdapter.CustomerAndUserMng.GetOtherCustomerInfo(customerName);
-            return data;
+            return SsmClientCommon.WSAdapter.CustomerAndUserMng.GetOtherCustomerInfo(customerName);
         }
         public void WriteBizLog(int userEventId, long bizDataId, bool isSuccessfulEvent, string eventContent)
         {
@@ -169,13 +168,11 @@ namespace Evrinia.K12Ssm.ClientCommon
 
         public KeyText<bool> AddCustomerMR(EnEMCustomerMR value) 
         {
-            KeyText<bool> result = SsmClientCommon.WSAdapter.CustomerAndUserMng.AddCustomerMR(value);
-            return result;
+            return SsmClientCommon.WSAdapter.CustomerAndUserMng.AddCustomerMR(value);
         }
         public KeyText<bool> ModifyUserPassword(string oldPassword, string password)
         {
-            KeyText<bool> result = SsmClientCommon.WSAdapter.CustomerAndUserMng.ModifyUserPassword(oldPassword, password);
-            return result;
+            return SsmClientCommon.WSAdapter.CustomerAndUserMng.ModifyUserPassword(oldPassword, password);
         }
 
         /// <summary>

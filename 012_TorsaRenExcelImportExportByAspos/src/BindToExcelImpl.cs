@@ -13,8 +13,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
         public KeyText<bool> DataSetToExcel(DataSet data, FileFormat fileFormatType, string excelFileName)
         {
             MemoryStream outData = null;
-            var result = DataSetToExcel(data, fileFormatType, excelFileName, ref outData);
-            return result;
+            return DataSetToExcel(data, fileFormatType, excelFileName, ref outData);
         }
 
         /// <summary>
@@ -89,8 +88,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
         public KeyText<bool> DataTableToExcel(DataTable data, FileFormat fileFormat, string excelFileName)
         {
             MemoryStream outData = null;
-            var result = DataTableToExcel(data, fileFormat, excelFileName, ref outData);
-            return result;
+            return DataTableToExcel(data, fileFormat, excelFileName, ref outData);
         }
 
         public MemoryStream DataTableToExcel(DataTable data, FileFormat fileFormatType)
@@ -118,8 +116,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
             string excelFileName)
         {
             MemoryStream outData = null;
-            var result = ArrayToExcel(data, fileFormat, sheetName, excelFileName, ref outData);
-            return result;
+            return ArrayToExcel(data, fileFormat, sheetName, excelFileName, ref outData);
         }
 
         public MemoryStream ArrayToExcel(string[,] data, FileFormat fileFormat, string sheetName)

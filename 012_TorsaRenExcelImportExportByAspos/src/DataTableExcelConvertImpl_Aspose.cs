@@ -27,8 +27,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
             MemoryStream stream = null;
             // With a file name the workbook is saved to disk, and the stream stays null and is
             // discarded.
-            var result = DataSetToExcel(data, fileFormatType, excelFileName, ref stream, columnWidth, fontName);
-            return result;
+            return DataSetToExcel(data, fileFormatType, excelFileName, ref stream, columnWidth, fontName);
         }
         /// <summary>
         /// 将DataSet导出成excel文件（excel文件的sheet名称为data dataSet中DataTable的名称）
@@ -128,8 +127,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
         {
             // With a file name the stream stays null. Only the result is returned.
             MemoryStream stream = null;
-            var result = DataTableToExcel(data, fileFormat, excelFileName, ref stream, columnWidth, fontName);
-            return result;
+            return DataTableToExcel(data, fileFormat, excelFileName, ref stream, columnWidth, fontName);
         }
 
         public MemoryStream DataTableToExcel(DataTable data, FileFormat fileFormatType, int columnWidth = 0, string fontName = null)
@@ -164,8 +162,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
         {
             // With a file name the stream stays null. Only the result is returned.
             MemoryStream stream = null;
-            var result = ArrayToExcel(data, fileFormat, sheetName, excelFileName, ref stream, columnWidth, fontName);
-            return result;
+            return ArrayToExcel(data, fileFormat, sheetName, excelFileName, ref stream, columnWidth, fontName);
         }
 
         /// <summary>

@@ -166,8 +166,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
         public KeyText<bool> ExportMultilayer<T>(string fileName, IList<SheetData<T>> values) where T : class, new()
         {
             MemoryStream stream = null;
-            var result = ExportMultilayer(fileName, ref stream, values);
-            return result;
+            return ExportMultilayer(fileName, ref stream, values);
         }
         /// <summary>
         /// 导出数据行(数据结构：多层)
@@ -356,8 +355,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
         public KeyText<bool> CreateTemplateHeterogeneity(string fileName, IList<Type> temples)
         {
             MemoryStream stream = null;
-            var result = CreateTemplateHeterogeneity(fileName, ref stream, temples);
-            return result;
+            return CreateTemplateHeterogeneity(fileName, ref stream, temples);
         }
         /// <summary>
         /// 异构表结构 创建Excel数据模块
@@ -475,8 +473,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
         public KeyText<bool> ExportHeterogeneity(string fileName, IList<IList> values)
         {
             MemoryStream stream = null;
-            var result = ExportHeterogeneity(fileName, ref stream, values);
-            return result;
+            return ExportHeterogeneity(fileName, ref stream, values);
         }
         /// <summary>
         /// 异构表结构，导出数据行：传入列表，如果有多种不同数据类型，需要调用IList<T> CreateTList<T>(..) 方法构建T类型转Ilist

@@ -350,32 +350,28 @@ namespace Evrinia.K12VC.Model
         {
             // Classrooms, terms, areas and resources have no dictionary, so lookup is a linear
             // scan. The first match in sorted order wins.
-            EnVCClassroom data = ClassroomSortedList.FirstOrDefault(x => x.AutoId == id);
-            return data;
+            return ClassroomSortedList.FirstOrDefault(x => x.AutoId == id);
         }
 
         /// <summary>获得期数据</summary>
         /// <param name="id">编号</param>
         public EnVCGrade TryGetGrade(long id)
         {
-            EnVCGrade data = GradeSortedList.FirstOrDefault(x => x.AutoId == id);
-            return data;
+            return GradeSortedList.FirstOrDefault(x => x.AutoId == id);
         }
 
         /// <summary>获得校区数据</summary>
         /// <param name="id">编号</param>
         public EnVCArea TryGetArea(long id)
         {
-            EnVCArea data = AreaSortedList.FirstOrDefault(x => x.AutoId == id);
-            return data;
+            return AreaSortedList.FirstOrDefault(x => x.AutoId == id);
         }
 
         /// <summary>获得资源数据</summary>
         /// <param name="id">编号</param>
         public EnVCResource TryGetResource(long id)
         {
-            EnVCResource data = ResourceSortedList.FirstOrDefault(x => x.AutoId == id);
-            return data;
+            return ResourceSortedList.FirstOrDefault(x => x.AutoId == id);
         }
 
         /// <summary>获得班级数据</summary>
@@ -408,8 +404,7 @@ namespace Evrinia.K12VC.Model
         {
             name = name.SafeTrim().SafeToLower();
             // Only Name is compared for teachers, not ShortName.
-            EnVCTeacher data = TeacherSortedList.FirstOrDefault(x => x.Name.SafeTrim().SafeToLower() == name);
-            return data;
+            return TeacherSortedList.FirstOrDefault(x => x.Name.SafeTrim().SafeToLower() == name);
         }
 
         /// <summary>获得教室数据</summary>
@@ -417,8 +412,7 @@ namespace Evrinia.K12VC.Model
         public EnVCClassroom TryGetClassroom(string name)
         {
             name = name.SafeTrim().SafeToLower();
-            EnVCClassroom data = ClassroomSortedList.FirstOrDefault(x => x.Name.SafeTrim().SafeToLower() == name);
-            return data;
+            return ClassroomSortedList.FirstOrDefault(x => x.Name.SafeTrim().SafeToLower() == name);
         }
 
         /// <summary>获得期数据</summary>
@@ -426,8 +420,7 @@ namespace Evrinia.K12VC.Model
         public EnVCGrade TryGetGrade(string name)
         {
             name = name.SafeTrim().SafeToLower();
-            EnVCGrade data = GradeSortedList.FirstOrDefault(x => x.Name.SafeTrim().SafeToLower() == name);
-            return data;
+            return GradeSortedList.FirstOrDefault(x => x.Name.SafeTrim().SafeToLower() == name);
         }
 
         /// <summary>获得校区数据</summary>
@@ -435,8 +428,7 @@ namespace Evrinia.K12VC.Model
         public EnVCArea TryGetArea(string name)
         {
             name = name.SafeTrim().SafeToLower();
-            EnVCArea data = AreaSortedList.FirstOrDefault(x => x.Name.SafeTrim().SafeToLower() == name);
-            return data;
+            return AreaSortedList.FirstOrDefault(x => x.Name.SafeTrim().SafeToLower() == name);
         }
 
         /// <summary>获得资源数据</summary>
@@ -444,8 +436,7 @@ namespace Evrinia.K12VC.Model
         public EnVCResource TryGetResource(string name)
         {
             name = name.SafeTrim().SafeToLower();
-            EnVCResource data = ResourceSortedList.FirstOrDefault(x => x.Name.SafeTrim().SafeToLower() == name);
-            return data;
+            return ResourceSortedList.FirstOrDefault(x => x.Name.SafeTrim().SafeToLower() == name);
         }
         #endregion
 

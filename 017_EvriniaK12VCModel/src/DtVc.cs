@@ -66,8 +66,7 @@ namespace Evrinia.K12VC.Model
         /// 生成数据库值
         /// </summary>
         public string GetValue() {
-            var value= Time.Value.ToString() + ":" + Length;
-            return value;
+            return Time.Value.ToString() + ":" + Length;
         }
     }
 }

@@ -79,8 +79,7 @@ namespace Evrinia.K12VC.Model
         /// </summary>
         public EnClientAppInfo Clone()
         {
-            var value = this.MemberwiseClone() as EnClientAppInfo;
-            return value;
+            return this.MemberwiseClone() as EnClientAppInfo;
         }
 
     }

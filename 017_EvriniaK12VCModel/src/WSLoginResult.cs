@@ -158,8 +158,7 @@ namespace Evrinia.K12VC.Model
         /// </summary>
         public WSLoginParams Clone()
         {
-            WSLoginParams result = this.MemberwiseClone() as WSLoginParams;
-            return result;
+            return this.MemberwiseClone() as WSLoginParams;
         }
     }
 

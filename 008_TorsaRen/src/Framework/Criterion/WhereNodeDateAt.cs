@@ -149,8 +149,7 @@ namespace TorsaRen.Framework.Criterion
 
             // For an enabled node with a bind name this also returns null, so it adds nothing to
             // the where clause.
-            string strNode = null;
-            return strNode;
+            return null;
 		}
 	}
 }

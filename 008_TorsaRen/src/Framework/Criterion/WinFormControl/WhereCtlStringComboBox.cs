@@ -135,8 +135,7 @@ namespace TorsaRen.Framework.Criterion.WinFormControl
 			KeyText<string> t = CompareCb.SelectedItem as KeyText<string>;
 			if (t == null) 
 			{
-				string v = CompareCb.SelectedItem as string;
-				return v;
+				return CompareCb.SelectedItem as string;
 			}
 			else return t.Key;
 		}
