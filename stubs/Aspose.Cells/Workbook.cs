@@ -1,5 +1,5 @@
 // Stand-in for the commercial Aspose.Cells library, written from its callers in this tree
-// (012_TorsaRenExcelImportExportByAspos) and backed by NPOI: it offers only the members they call.
+// (TorsaRen.ExcelImportExport.ByAspose) and backed by NPOI: it offers only the members they call.
 // A workbook is kept in memory and turned into an NPOI HSSF (.xls) or XSSF (.xlsx) workbook on save.
 using System;
 using System.Collections.Generic;

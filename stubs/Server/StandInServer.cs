@@ -1,5 +1,5 @@
 // 替身服务器（stand-in）：产品的 SOAP 服务端不在仓库中。此控制台程序以 HttpListener 在 127.0.0.1:<端口> 上
-// 回答客户端代理（015/018 的 *Ref）调用的全部方法：document/literal SOAP 1.1，命名空间 http://www.evrinia.com.cn/。
+// 回答客户端代理（Evrinia.K12Ssm.WSAdapter 与 Evrinia.K12VC.WSAdapter 的 *Ref）调用的全部方法：document/literal SOAP 1.1，命名空间 http://www.evrinia.com.cn/。
 // 请求按根目录下的 .asmx 文件名找到代理类（其他路径答 404）、按 SOAPAction 找到方法，参数与结果用与代理相同的 XmlSerializer 映射；
 // 状态在内存中，由旁边的 ServerData.xml 起始。启动：mono Server.exe <端口>
 using System;

@@ -10,7 +10,7 @@ using Ssm = Evrinia.K12Ssm.Model;
 
 namespace Models.Tests
 {
-    /// <summary>Permission and event-id trees of 013 (K12EM) and 014 (K12Ssm).</summary>
+    /// <summary>Permission and event-id trees of Evrinia.K12EM.Model and Evrinia.K12Ssm.Model.</summary>
     public class ConstTreeTests
     {
         [Fact]
@@ -67,7 +67,7 @@ namespace Models.Tests
         }
     }
 
-    /// <summary>Class-assignment data (004).</summary>
+    /// <summary>Class-assignment data (Evrinia.K12SA.Model).</summary>
     public class SquadArrageModelTests
     {
         static EnASColumnSchemaItem Col(string name, ColumnKind kind) => new EnASColumnSchemaItem { Name = name, Kind = kind, ValueIndex = -1 };
@@ -110,7 +110,7 @@ namespace Models.Tests
         }
     }
 
-    /// <summary>Login result parameters (013 WSLoginResult).</summary>
+    /// <summary>Login result parameters (Evrinia.K12EM.Model's WSLoginResult).</summary>
     public class LoginResultParaTests
     {
         [Fact]
