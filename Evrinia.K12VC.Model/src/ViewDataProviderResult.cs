@@ -35,7 +35,7 @@ namespace Evrinia.K12VC.Model
                               ScheduleDict_Teacher, ScheduleDict_Classroom);
 
             ViewLesson viewLsn;
-            VcTime time2;
+            VcTime secondTime;
             foreach (var lsnAct in Lesson.Data.LessonActList)
                 if (Solution.TimeIsEnabled(lsnAct.Time, false))
                 {
@@ -44,8 +44,8 @@ namespace Evrinia.K12VC.Model
                     viewLsn = SquadLsnViewDict[lsnAct.LessonId];
 
                     // A double activity also fills the next slot, but only if that slot is
-                    // enabled. Otherwise time2 stays default(VcTime), which means no second slot.
-                    time2 = lsnAct.IsDblAct ? Solution.TimeIsEnabled(lsnAct.Time.GetNext(), false) ? lsnAct.Time.GetNext() : default(VcTime) : default(VcTime);
+                    // enabled. Otherwise secondTime stays default(VcTime), which means no second slot.
+                    secondTime = lsnAct.IsDblAct ? Solution.TimeIsEnabled(lsnAct.Time.GetNext(), false) ? lsnAct.Time.GetNext() : default(VcTime) : default(VcTime);
 
                     foreach (var sqdId in viewLsn.Value.EachSquadId())
                     {
@@ -53,18 +53,18 @@ namespace Evrinia.K12VC.Model
                         // entry for every class and teacher of every lesson. A later activity in
                         // the same slot overwrites an earlier one.
                         ScheduleDict_Squad[sqdId].Schedule[lsnAct.Time] = viewLsn;
-                        if (time2 != default(VcTime)) ScheduleDict_Squad[sqdId].Schedule[time2] = viewLsn;
+                        if (secondTime != default(VcTime)) ScheduleDict_Squad[sqdId].Schedule[secondTime] = viewLsn;
                     }
                     foreach (var tchId in viewLsn.Value.EachTeacherId())
                     {
                         ScheduleDict_Teacher[tchId].Schedule[lsnAct.Time] = viewLsn;
-                        if (time2 != default(VcTime)) ScheduleDict_Teacher[tchId].Schedule[time2] = viewLsn;
+                        if (secondTime != default(VcTime)) ScheduleDict_Teacher[tchId].Schedule[secondTime] = viewLsn;
                     }
                     foreach (var clsId in viewLsn.Value.EachClassroomId())
                         if (ScheduleDict_Classroom.ContainsKey(clsId))
                         {
                             ScheduleDict_Classroom[clsId].Schedule[lsnAct.Time] = viewLsn;
-                            if (time2 != default(VcTime)) ScheduleDict_Classroom[clsId].Schedule[time2] = viewLsn;
+                            if (secondTime != default(VcTime)) ScheduleDict_Classroom[clsId].Schedule[secondTime] = viewLsn;
                         }
                 }
 

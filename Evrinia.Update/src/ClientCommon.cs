@@ -92,16 +92,16 @@ namespace Evrinia.Update
                 return null;
             }
 
-            EnClientCfg resul;
+            EnClientCfg clientCfg;
             try
             {
-                resul = CommDefine.XmlDeserialize<EnClientCfg>(xml);
+                clientCfg = CommDefine.XmlDeserialize<EnClientCfg>(xml);
             }
             catch
             {
                 return null;
             }
-            return resul;
+            return clientCfg;
         }
 
         /// <summary>
@@ -116,16 +116,16 @@ namespace Evrinia.Update
 
             Process[] processCollection = Process.GetProcesses();
             int killNum = 0;
-            for (int num = 0; num <= processCollection.Length - 1; num++)
+            for (int i = 0; i <= processCollection.Length - 1; i++)
             {
                 // A process that cannot be read or killed (e.g. one that ended after the listing)
                 // is skipped silently, so a return of 0 can mean none found or none stoppable. Kill
                 // does not wait for the process to exit.
                 try
                 {
-                    if (processCollection[num].ProcessName.ToLower().Trim() == appName.ToLower().Trim())
+                    if (processCollection[i].ProcessName.ToLower().Trim() == appName.ToLower().Trim())
                     {
-                        processCollection[num].Kill();
+                        processCollection[i].Kill();
                         killNum++;
                     }
                 }

@@ -206,8 +206,8 @@ namespace Evrinia.Update
             // Extension is not stored in the XML, so it is rebuilt from FullName after loading.
             foreach (EnFileDepict fileDepict in result.Items)
             {
-                FileInfo fileInfo2 = new FileInfo(fileDepict.FullName);
-                fileDepict.Extension = fileInfo2.Extension;
+                FileInfo itemFile = new FileInfo(fileDepict.FullName);
+                fileDepict.Extension = itemFile.Extension;
             }
 
             return result;
