@@ -43,10 +43,10 @@ namespace Evrinia.K12VC.Model
 
             // Classrooms sort by their area's sequence first, brought to width 40, then by their
             // own sequence, so each area's rooms stay together. A classroom with AreaId 0 uses 40
-            // spaces in place of an area key. This reads AreaSortedList through TryGetArea, so
+            // spaces (ToUniform of null) in place of an area key. This reads AreaSortedList through TryGetArea, so
             // that list must already be built. An AreaId that matches no area is treated like 0.
             ClassroomSortedList = (Data.ClassroomList == null) ? new List<EnVCClassroom>() :
-                Data.ClassroomList.OrderBy(x => (x.AreaId == 0L || TryGetArea(x.AreaId) == null ? new string(' ', 40) : TryGetArea(x.AreaId).Sequence.ToUniform(40)) + x.Sequence).ToList();
+                Data.ClassroomList.OrderBy(x => (x.AreaId == 0L ? null : TryGetArea(x.AreaId)?.Sequence).ToUniform(40) + x.Sequence).ToList();
 
             GradeSortedList = (Data.GradeList == null) ? new List<EnVCGrade>() :
                 Data.GradeList.OrderBy(x => x.Sequence).ToList();
@@ -62,7 +62,7 @@ namespace Evrinia.K12VC.Model
                 // classrooms. TryGetGrade reads GradeSortedList, so that list must be built above
                 // this line. A GradeId that matches no term is treated like 0.
                 SquadSortedList = Data.SquadList.OrderBy(
-                    x => (x.GradeId == 0L || TryGetGrade(x.GradeId) == null ? new string(' ', 40) : TryGetGrade(x.GradeId).Sequence.ToUniform(40)) + x.Sequence).ToList();
+                    x => (x.GradeId == 0L ? null : TryGetGrade(x.GradeId)?.Sequence).ToUniform(40) + x.Sequence).ToList();
                 SquadDict = SquadSortedList.TryToDictionary(x => x.AutoId);
             }
 

@@ -137,14 +137,18 @@ namespace Evrinia.K12VC.Model.WebPublish
 
                 var teachers = new List<string>();
                 foreach (var teacherId in Value.EachTeacherId())
-                    if (baseDataView.TryGetTeacher(teacherId) != null)
-                        teachers.Add(baseDataView.TryGetTeacher(teacherId).Name);
+                {
+                    var teacher = baseDataView.TryGetTeacher(teacherId);
+                    if (teacher != null) teachers.Add(teacher.Name);
+                }
                 TeacherNames = ExString.Join(SplitOfSection, teachers);
 
                 var classrooms = new List<string>();
                 foreach (var classroomId in Value.EachClassroomId())
-                    if (baseDataView.TryGetClassroom(classroomId) != null)
-                        classrooms.Add(baseDataView.TryGetClassroom(classroomId).Name);
+                {
+                    var classroom = baseDataView.TryGetClassroom(classroomId);
+                    if (classroom != null) classrooms.Add(classroom.Name);
+                }
                 ClassroomNames = ExString.Join(SplitOfSection, classrooms);
             }
         }
