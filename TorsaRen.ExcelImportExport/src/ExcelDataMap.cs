@@ -129,7 +129,8 @@ namespace TorsaRen.ExcelImportExport
             {
                 // True when the trimmed text is non-empty and occurs within "是1Yy", e.g. "Y" or "1"; "N" gives
                 // false.
-                return (value != null && !string.IsNullOrEmpty(value.ToString().SafeTrim()) && "是1Yy".Contains(value.ToString().SafeTrim()));
+                string text = value?.ToString().SafeTrim();
+                return !string.IsNullOrEmpty(text) && "是1Yy".Contains(text);
             }
             else if (isNullTrue)
             {

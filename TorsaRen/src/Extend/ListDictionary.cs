@@ -189,10 +189,7 @@ namespace TorsaRen.Extend
 
         public bool Remove(KeyValuePair<TKey, TValue> item)
         {
-            int i = _Keys.IndexOf(item.Key);
-            if (i < 0 || !EqualityComparer<TValue>.Default.Equals(_Values[i], item.Value))
-                return false;
-            return this.Remove(item.Key);
+            return this.Contains(item) && this.Remove(item.Key);
         }
 
         #endregion
