@@ -59,11 +59,7 @@ namespace TorsaRen.BizStruts.BizDict
                         buf.IntKeyDict.Add(item.KeyInt32, item);
                 }
 
-                lock (BizDictBuf)
-                {
-                    if (!BizDictBuf.ContainsKey(kind))
-                        BizDictBuf.Add(kind, buf);
-                }
+                BizDictBuf.Add(kind, buf);
             }
 
             return buf;
