@@ -197,6 +197,25 @@ namespace TorsaRen.Tests
         }
 
         [Fact]
+        public void WhereCtlStringContainsAndMultiattribute_SetFocus_MovesFocusToTheirTextBox()
+        {
+            using (var form = new Form())
+            {
+                var contains = new WhereCtlStringContains { BindProperty = "Name" };
+                var multi = new WhereCtlStringMultiattribute { BindProperty = "Name,Remark", Top = 30 };
+                form.Controls.AddRange(new Control[] { contains, multi });
+                form.Show();
+                form.Activate();
+                Application.DoEvents();
+                // The first control holds the focus once the form shows; each call moves it.
+                multi.SetFocus();
+                Assert.True(multi.ContainsFocus);
+                contains.SetFocus();
+                Assert.True(contains.ContainsFocus);
+            }
+        }
+
+        [Fact]
         public void WhereListConvert_NotKeepsItsInnerNode()
         {
             var list = new WhereList { new WhereNodeNot(new WhereNodeString("Name", "ann")), new WhereNodeInt("Age", 18, 30) };

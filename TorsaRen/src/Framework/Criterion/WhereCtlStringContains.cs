@@ -94,10 +94,9 @@ namespace TorsaRen.Framework.Criterion
 
         public void SetFocus()
         {
-            // CompareCb is hidden here and may have no selection, in which case focus is not
-            // moved.
-            if (CompareCb.SelectedItem != null)
-                ValueTb.Focus();
+            // CompareCb is hidden here and never has a selection, so focus goes to the text box
+            // directly.
+            ValueTb.Focus();
         }
 
         #region 设计器自动生成

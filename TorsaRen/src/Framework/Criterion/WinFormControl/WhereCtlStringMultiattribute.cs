@@ -67,9 +67,9 @@ namespace TorsaRen.Framework.Criterion.WinFormControl
 
 		public void SetFocus()
 		{
-			// The text box gets focus only while a compare item is selected.
-			if (CompareCb.SelectedItem != null)
-				ValueTb.Focus();
+			// CompareCb is hidden here and never has a selection, so focus goes to the text box
+			// directly.
+			ValueTb.Focus();
 		}
 
 		private void WhereCtlStringMultiattribute_Load(object sender, EventArgs e)
