@@ -74,6 +74,7 @@ namespace TorsaRen.Tests
 
         public class Src { public int A { get; set; } public string B { get; set; } public long C { get; set; } public List<int> L { get; set; } }
         public class Dst { public int A { get; set; } public string B { get; set; } public int C { get; set; } public List<int> L { get; set; } }
+        public class SubSrc : Src { public int D { get; set; } }
 
         [Fact]
         public void GridColumnMaps_FromAttributes_InSequenceOrder_WithCheckColumnFirst()
@@ -245,6 +246,9 @@ namespace TorsaRen.Tests
             Assert.Equal(5, clones[0].C);
             Assert.NotSame(src, clones[0]);
             Assert.Null(EntityThru.GetObject_FieldClone<Src>(null));
+            // Fields declared in a base class, private backing fields included, are copied too.
+            var sub = EntityThru.GetObject_FieldClone(new SubSrc { A = 1, B = "b", D = 4 });
+            Assert.Equal(new object[] { 1, "b", 4 }, new object[] { sub.A, sub.B, sub.D });
         }
 
         [Fact]

@@ -30,19 +30,20 @@ namespace TorsaRen.Framework
             }
 
             // NonPublic is included, so private fields, including compiler-generated backing
-            // fields of auto-properties, are copied too.
+            // fields of auto-properties, are copied too. Each class in the chain is read on its
+            // own, since GetFields does not return a base class's private fields.
             BindingFlags bindingFlags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic
-              | BindingFlags.GetField | BindingFlags.SetField;
+              | BindingFlags.GetField | BindingFlags.SetField | BindingFlags.DeclaredOnly;
 
-            FieldInfo[] fieldInfos = typeof(T).GetFields(bindingFlags);
             rel = new Dictionary<string, FieldInfo>();
-            foreach (FieldInfo item in fieldInfos)
-                if (item.FieldType.IsValueType || item.FieldType == typeof(string))
-                {
-                    // Names are unique within one type's own fields, but a private base-class
-                    // field that shares a name with a derived field would make Add throw.
-                    rel.Add(item.Name, item);
-                }
+            for (Type type = typeof(T); type != null; type = type.BaseType)
+                foreach (FieldInfo item in type.GetFields(bindingFlags))
+                    if ((item.FieldType.IsValueType || item.FieldType == typeof(string)) && !rel.ContainsKey(item.Name))
+                    {
+                        // A base-class field that shares its name with a derived field is left
+                        // out: the derived one, met first, keeps the name.
+                        rel.Add(item.Name, item);
+                    }
 
             lock (FieldBuf)
             {
