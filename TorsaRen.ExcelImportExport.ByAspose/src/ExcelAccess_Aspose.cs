@@ -75,7 +75,10 @@ namespace TorsaRen.ExcelImportExport.ByAspose
             // exception.
             try
             {
-                // A non-empty path wins; the stream is read only when the path is null or empty.
+                // A non-empty path wins; the stream is read only when the path is null or empty,
+                // from its start, as the callers have opened it once already to list its sheets.
+                if (string.IsNullOrEmpty(xlsFileName) && stream.CanSeek)
+                    stream.Position = 0;
                 Workbook excel = string.IsNullOrEmpty(xlsFileName)
                     ? new Workbook(stream)
                     : new Workbook(xlsFileName);
@@ -119,9 +122,10 @@ namespace TorsaRen.ExcelImportExport.ByAspose
                 // The name comes directly from ExcelSheetAttribute, falling back to the type name.
                 // It does not go through IExcelColumnMng.GetSheetName.
                 ExcelSheetAttribute sheetInfo = System.Attribute.GetCustomAttribute(t, typeof(ExcelSheetAttribute)) as ExcelSheetAttribute;
-                string sheetName = (sheetInfo == null) ? t.Name : sheetInfo.Name;
+                string sheetName = (sheetInfo == null || string.IsNullOrEmpty(sheetInfo.Name)) ? t.Name : sheetInfo.Name;
 
-                KeyText<DataTable> table = TryLoadExcelData(fileName, stream, sheetName);
+                // Looked up by its first 31 characters, the same cut that export applies.
+                KeyText<DataTable> table = TryLoadExcelData(fileName, stream, sheetName.SafeSubstring(0, 31));
                 // A type whose sheet fails to load gets a null entry, so dataList keeps the positions
                 // of temples, and the load error is added to the message.
                 if (table.Key != null)

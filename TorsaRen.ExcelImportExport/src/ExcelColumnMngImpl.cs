@@ -90,7 +90,7 @@ namespace TorsaRen.ExcelImportExport
 
             ExcelColumnAndPropertyMapBufItem ret = new ExcelColumnAndPropertyMapBufItem();
             ExcelSheetAttribute sheetAttr = (ExcelSheetAttribute)Attribute.GetCustomAttribute(type, typeof(ExcelSheetAttribute));
-            ret.SheetName = sheetAttr == null ? type.Name : sheetAttr.Name;
+            ret.SheetName = sheetAttr == null || string.IsNullOrEmpty(sheetAttr.Name) ? type.Name : sheetAttr.Name;
             ret.ExcelColumnAndPropertyMapList = new List<ExcelColumnAndPropertyMap>();
 
             Dictionary<string, bool> dict = new Dictionary<string, bool>();

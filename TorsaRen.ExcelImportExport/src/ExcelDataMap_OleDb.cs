@@ -54,8 +54,8 @@ namespace TorsaRen.ExcelImportExport
             {
                 ExcelSheetAttribute excelSheetAttribute = (ExcelSheetAttribute)Attribute.GetCustomAttribute(type, typeof(ExcelSheetAttribute));
                 // Resolved the same way as in ExcelColumnMngImpl, so the type name is used when
-                // the attribute is absent.
-                string sheetName = excelSheetAttribute == null ? type.Name : excelSheetAttribute.Name;
+                // the attribute is absent or names no sheet.
+                string sheetName = excelSheetAttribute == null || string.IsNullOrEmpty(excelSheetAttribute.Name) ? type.Name : excelSheetAttribute.Name;
 
                 var table = ExcelToDataTable(fileName, sheetName);
                 if (table != null)

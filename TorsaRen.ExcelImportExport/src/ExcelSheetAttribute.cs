@@ -6,7 +6,7 @@ namespace TorsaRen.ExcelImportExport
     public class ExcelSheetAttribute : Attribute
     {
         /// <summary>
-        /// Without a name, the sheet name is null rather than the type name.
+        /// Without a name, the type name is the sheet name.
         /// </summary>
         public ExcelSheetAttribute() { }
 

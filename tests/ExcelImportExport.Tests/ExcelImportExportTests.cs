@@ -54,6 +54,12 @@ namespace ExcelImportExport.Tests
         public bool? Boarder { get; set; }
     }
 
+    [ExcelSheet]
+    public class Unnamed { [ExcelColumn(Title = "名")] public string Name { get; set; } }
+
+    [ExcelSheet("一二三四五六七八九十一二三四五六七八九十一二三四五六七八九十一二")]
+    public class LongNamed { [ExcelColumn(Title = "名")] public string Name { get; set; } }
+
     public class ExcelImportExportTests : IDisposable
     {
         // One manager for all tests: ExcelColumnMngImpl caches the map per type, whatever providers built it.
@@ -115,6 +121,17 @@ namespace ExcelImportExport.Tests
             var squad = Impl.FindTList<Squad>(back.Key).Single();
             Assert.Equal("一班", squad.Name);
             Assert.Equal(40, squad.Count);
+        }
+
+        [Fact]
+        public void SheetWithoutNameOrOver31Characters_ExportThenImport_GivesItsData()
+        {
+            var stream = Impl.ExportHeterogeneity(new List<IList> { new List<LongNamed> { new LongNamed { Name = "长" } }, new List<Unnamed> { new Unnamed { Name = "无" } } });
+            Assert.NotNull(stream);
+            var back = Impl.ImportHeterogeneity(stream, new List<Type> { typeof(LongNamed), typeof(Unnamed) });
+            Assert.True(string.IsNullOrEmpty(back.Text), back.Text);
+            Assert.Equal("长", Impl.FindTList<LongNamed>(back.Key).Single().Name);
+            Assert.Equal("无", Impl.FindTList<Unnamed>(back.Key).Single().Name);
         }
 
         [Fact]
