@@ -130,9 +130,7 @@ namespace TorsaRen.ExcelImportExport.ByAspose
                 if (wsheet.Name == sheetName)
                 {
                     // The workbook opened above is used only for sheet names; the data is loaded
-                    // again from the same file or stream. With a stream, both reads start from its
-                    // current position, so a stream that is not rewound between them may give the
-                    // second read nothing.
+                    // again from the same file or stream. The loader reads a stream from its start.
                     var dtRes = string.IsNullOrEmpty(fileName)
                         ? TryLoadExcelData_StringCell(stream, sheetName)
                         : TryLoadExcelData_StringCell(fileName, sheetName);
@@ -373,12 +371,12 @@ namespace TorsaRen.ExcelImportExport.ByAspose
             var workbook = new Workbook();
             workbook.Worksheets.Clear();
 
-            // Sheet names are compared before any truncation, so two names that differ only after
-            // the 31st character both pass here and then collide in the workbook.
+            // Sheet names are cut to 31 characters, as on export, before they are compared, so two
+            // names that differ only after the 31st character are reported as duplicates.
             HashSet<string> sheetNameHashset = new HashSet<string>();
             foreach (var obj in temples)
             {
-                var sheetName = ExcelColumnMng.GetSheetName(obj);
+                var sheetName = ExcelColumnMng.GetSheetName(obj).SafeSubstring(0, 31);
                 // A duplicate sheet name stops the whole template with a failure, and nothing is
                 // saved.
                 if (sheetNameHashset.Contains(sheetName))
@@ -708,6 +706,9 @@ namespace TorsaRen.ExcelImportExport.ByAspose
                 Workbook workbook = null;
 
                 // 包括文件名和文件流的判断
+                // The callers have read the stream once already, so it is read from its start.
+                if (string.IsNullOrEmpty(xlsFileName) && dataStream.CanSeek)
+                    dataStream.Position = 0;
                 workbook = string.IsNullOrEmpty(xlsFileName) ? new Workbook(dataStream) : new Workbook(xlsFileName);
                 // An empty or null sheet name falls back to the first sheet; a name that matches
                 // no sheet gives null here, which is reported as a failure instead of throwing.
@@ -767,6 +768,8 @@ namespace TorsaRen.ExcelImportExport.ByAspose
                 // type.
                 if (string.IsNullOrEmpty(tSheet))
                     tSheet = obj.Name;
+                // Cut to 31 characters, the same cut export applies.
+                tSheet = tSheet.SafeSubstring(0, 31);
                 var dtRes = string.IsNullOrEmpty(fileName) ? this.TryLoadExcelData_StringCell(stream, tSheet) : TryLoadExcelData_StringCell(fileName, tSheet);
                 // Types whose sheet cannot be loaded are silently left out, so the result list can
                 // be shorter than the type list and positions may not line up with it.
