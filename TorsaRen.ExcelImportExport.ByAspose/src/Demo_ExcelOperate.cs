@@ -165,6 +165,10 @@ namespace TorsaRen.ExcelImportExport.ByAspose
             Validation validation = WorkSheet.Validations[validationIndex];
             validation.Type = ValidationType.Decimal;//设置非法数据的条件
             validation.Operator = OperatorType.Between;
+            // Between needs both bounds; these are the smallest and largest numbers Excel holds,
+            // so any number passes and text is refused.
+            validation.Formula1 = "-9.99999999999999E+307";//条件1
+            validation.Formula2 = "9.99999999999999E+307"; //条件2
             validation.ErrorTitle = "系统提示";
             validation.ErrorMessage = "请输入浮点型";
             CellArea cellArea = new CellArea();
